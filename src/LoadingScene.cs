@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class LoadingScene : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	
+		// Kept across the scene change so OnLevelWasLoaded fires in the new scene and removes it 3
+		// seconds later.
+		DontDestroyOnLoad(this.gameObject);
+		print("Loading added ");
+		Time.timeScale=1f;
+		
+	}
+	
+	void Update(){
+	
+	}
+	
+	
+
+	void OnLevelWasLoaded (int level)
+	{
+		Invoke ("Destruct",3);
+	}
+
+	public void Destruct(){
+	
+		// Only when gameModePF is 0 are the car cameras started and time resumed before this
+		// object is destroyed.
+		if((int)RALVENIXGameConstants.gameModePF==0){
+			if(Camera.main.GetComponent<CarCameras>() != null)
+			Camera.main.GetComponent<CarCameras>().StartCam();
+		
+			Time.timeScale = 1;
+		}	
+		Destroy (gameObject);
+	}
+}

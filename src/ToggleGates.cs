@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ToggleGates : MonoBehaviour
+{
+    public Gateentry[] gates;
+
+    /// <summary>
+    /// Every car entry flips each gate, so two entries return the gates to their earlier state.
+    /// </summary>
+    private void OnTriggerEnter(Collider c)
+    {
+        if (c.gameObject.tag == "Car")
+        {
+            Gateentry[] array = this.gates;
+            for (int i = 0; i < array.Length; i++)
+            {
+                Gateentry g = array[i];
+                g.toggleGate();
+            }
+        }
+    }
+}
