@@ -95,7 +95,7 @@ public class InGameHUD : MonoBehaviour
 
             gameObject.SetActive(false);
 
-            if (GameManager.gameManager.thisLevelNumber == 1 && RALVENIXGameConstants.gameModePF == RALVENIXGameConstants.GameModePF.Story)
+            if (GameManager.gameManager.thisLevelNumber == 1 && RALVENIXGameConstants.gameModePF == GameModePF.CITY_DRIVING)
             {
                 GAHelper.LogEvent("Static Tutorial 1 (1st time game play","Tapped");
             }
@@ -114,7 +114,7 @@ public class InGameHUD : MonoBehaviour
 
     public void StartGame()
     {
-        if (GameManager.gameManager.thisLevelNumber == 1 && RALVENIXGameConstants.gameModePF == RALVENIXGameConstants.GameModePF.Story)
+        if (GameManager.gameManager.thisLevelNumber == 1 && RALVENIXGameConstants.gameModePF == GameModePF.CITY_DRIVING)
         {
             GAHelper.LogEvent("Static Tutorial 1 (1st time game play","Tapped");
         }

@@ -45,7 +45,7 @@ public class LevelSelect : MonoBehaviour
 			}
 		}
 
-		if (RALVENIXGameConstants.gameModePF == GameModePF.GAME_MODE_NONE) {
+		if (RALVENIXGameConstants.gameModePF == GameModePF.CITY_DRIVING) {
 			if (cityDrivingUnlockLevelCount >= 9 && cityDrivingUnlockLevelCount < 68) {
 				// Scrolls so the newest unlocked level shows near the left edge, 85 units per
 				// level; a count of 10 gives 2943 - 6 * 85 = 2433.

@@ -323,7 +323,7 @@ public class ModeselectionScript : MonoBehaviour
     public void OpenOffers()
     {
         Dictionary<string, string> dictionary = new Dictionary<string, string>();
-        if (FindObjectOfType<LevelSelection>() == null)
+        if (FindObjectOfType<LevelSelect>() == null)
         {
             dictionary.Add("Source", "Chapter Select");
         }

@@ -126,7 +126,7 @@ public class RALVENIXBackButtonHelper : MonoBehaviour
                 {
                     GameOver._inst.FeedbackPanel.SetActive(false);
                 }
-                else if(NewCarUnlocked.instance.CarUnlockPopUpActive)
+                else if(NewCarUnlocked.instance != null && NewCarUnlocked.instance.CarUnlockPopUpActive)
                 {
                     NewCarUnlocked.instance.CarUnlockPopUpActive = false;
                     SceneManager.UnloadScene("CarUnlocked");

@@ -16,7 +16,7 @@ public class Settings : MonoBehaviour
 	public GameObject controlsPanel, tutorialsPanel, audioPanel;
 	public Slider volumeController;
 	public Button LHC, RHC; 
-	private LevelSelection tempLevels;
+	private LevelSelect tempLevels;
 	private ModeselectionScript tempmode;
 
 
@@ -73,7 +73,7 @@ public class Settings : MonoBehaviour
 			case "levels":
 				// FindObjectOfType only finds active objects, so the reference must be kept before
 				// deactivating. GoBack needs it to switch the same object back on.
-				tempLevels = FindObjectOfType<LevelSelection> ();
+				tempLevels = FindObjectOfType<LevelSelect> ();
 				tempLevels.gameObject.SetActive (false);
 				break;
 			case "modes":
@@ -228,6 +228,7 @@ public class Settings : MonoBehaviour
 			}
 		}
 
+		RALVENIXGameConstants.SettingsOpen = false;
 		// Destroying this object fires OnDisable, which may re-show the banner.
 		Destroy(gameObject);
 	}

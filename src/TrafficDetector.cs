@@ -61,7 +61,7 @@ public class TrafficDetector : MonoBehaviour
                 {
                     CustomPlayerController controller = GameManager.gameManager.myCar.GetComponent<CustomPlayerController>();
                     GameManager.gameManager.currentDamage--;
-                    if (GameManager.gameManager.thisLevelNumber == 8 && RALVENIXGameConstants.gameModePF == GameMode.PERSON)
+                    if (GameManager.gameManager.thisLevelNumber == 8 && RALVENIXGameConstants.gameModePF == GameModePF.CITY_DRIVING)
                     {
                         UIManager.ui.ShowCustomNotification("You lose health when you break a signal!");
                     }

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the background music that each level picks from. Kept across scenes.
+/// </summary>
+public class AudioManager : MonoBehaviour
+{
+	public static AudioManager aud;
+	public AudioClip[] BGAudio;
+
+	void Awake ()
+	{
+		if (aud != null && aud != this) {
+			Destroy (gameObject);
+			return;
+		}
+		aud = this;
+		DontDestroyOnLoad (gameObject);
+		// The inspector held the music tracks; blank clips stand in for them.
+		if (BGAudio == null || BGAudio.Length == 0)
+			BGAudio = new AudioClip[] { new AudioClip (), new AudioClip () };
+	}
+}
