@@ -298,7 +298,7 @@ namespace UnityEngine
 					continue;
 				}
 				pending.RemoveAt(i);
-				if (p.destroy != null)
+				if ((object)p.destroy != null)
 					DestroyNow(p.destroy);
 				else
 					p.load();
