@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Text;
+using System.Text.Json;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts the game as a new process of the host would: the game, its stand-ins and the host are loaded
+// afresh (so every static starts anew), prefs start empty or as Seed wrote them, and the test drives it with the
+// host's own commands.
+public abstract class GameTest : IDisposable
+{
+	protected static readonly string Root = FindRoot();
+	protected static readonly string ConfigUrl = "file://" + Path.Combine(Root, "stubs", "config-server", "init.json");
+	readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".json");
+	readonly Dictionary<string, object> seeded = new Dictionary<string, object>();
+	AssemblyLoadContext context;
+	MethodInfo run;
+
+	class GameContext : AssemblyLoadContext
+	{
+		public GameContext() : base(true) { }
+
+		protected override Assembly Load(AssemblyName name)
+		{
+			if (name.Name == "Stubs" || name.Name == "Game" || name.Name == "Host")
+				return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll"));
+			return null;
+		}
+	}
+
+	static string FindRoot()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(dir, "Game.sln")))
+			dir = Path.GetDirectoryName(dir);
+		return dir;
+	}
+
+	// A value saved on the device before the game starts.
+	protected void Seed(string key, object value)
+	{
+		seeded[key] = value;
+	}
+
+	protected void Boot(bool offline = true, string configUrl = null)
+	{
+		if (seeded.Count > 0)
+			WriteSeeded();
+		if (context != null)
+			context.Unload();
+		context = new GameContext();
+		Assembly host = context.LoadFromAssemblyName(new AssemblyName("Host"));
+		run = host.GetType("Commands").GetMethod("Run");
+		host.GetType("HostGame").GetMethod("Boot").Invoke(null, new object[] { prefsFile, configUrl, offline });
+	}
+
+	void WriteSeeded()
+	{
+		Dictionary<string, Dictionary<string, object>> file = new Dictionary<string, Dictionary<string, object>>();
+		if (File.Exists(prefsFile))
+			file = JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, object>>>(File.ReadAllText(prefsFile));
+		foreach (string section in new string[] { "ints", "floats", "strings" })
+			if (!file.ContainsKey(section))
+				file[section] = new Dictionary<string, object>();
+		foreach (KeyValuePair<string, object> kv in seeded)
+			file[kv.Value is int ? "ints" : kv.Value is float ? "floats" : "strings"][kv.Key] = kv.Value;
+		File.WriteAllText(prefsFile, JsonSerializer.Serialize(file));
+		seeded.Clear();
+	}
+
+	protected string Run(params string[] commands)
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (string c in commands)
+			sb.AppendLine((string)run.Invoke(null, new object[] { c }));
+		return sb.ToString();
+	}
+
+	// The saved value as the host's `pref` command prints it; null when there is none.
+	protected string Pref(string key)
+	{
+		string line = Run("pref " + key).Trim();
+		string value = line.Substring(line.IndexOf(" = ") + 3);
+		return value == "(none)" ? null : value;
+	}
+
+	protected int Int(string key)
+	{
+		string value = Pref(key);
+		return value == null ? 0 : int.Parse(value);
+	}
+
+	protected int Coins
+	{
+		get { return Int("coinbalance"); }
+	}
+
+	protected string Screen()
+	{
+		return Run("show");
+	}
+
+	protected bool Loaded(string scene)
+	{
+		string scenes = Screen().Split('\n')[0];
+		return Array.IndexOf(scenes.Trim().Split(' '), scene) > 0;
+	}
+
+	protected object Static(string type, string member)
+	{
+		foreach (Assembly a in context.Assemblies) {
+			Type t = a.GetType(type);
+			if (t == null)
+				continue;
+			FieldInfo f = t.GetField(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+			if (f != null)
+				return f.GetValue(null);
+			return t.GetProperty(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		}
+		return null;
+	}
+
+	protected bool Logged(string text)
+	{
+		foreach (object line in (IEnumerable)Static("UnityEngine.Engine", "Log"))
+			if (((string)line).Contains(text))
+				return true;
+		return false;
+	}
+
+	public void Dispose()
+	{
+		if (context != null)
+			context.Unload();
+		File.Delete(prefsFile);
+	}
+}
