@@ -34,12 +34,13 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	// The checkout the tests were built from.
 	static string FindRoot()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (!File.Exists(Path.Combine(dir, "Game.sln")))
-			dir = Path.GetDirectoryName(dir);
-		return dir;
+		foreach (AssemblyMetadataAttribute a in typeof(GameTest).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>())
+			if (a.Key == "Root")
+				return a.Value;
+		return null;
 	}
 
 	// A value saved on the device before the game starts.
@@ -85,7 +86,7 @@ public abstract class GameTest : IDisposable
 	// The saved value as the host's `pref` command prints it; null when there is none.
 	protected string Pref(string key)
 	{
-		string line = Run("pref " + key).Trim();
+		string line = Run("pref " + key).TrimEnd();
 		string value = line.Substring(line.IndexOf(" = ") + 3);
 		return value == "(none)" ? null : value;
 	}

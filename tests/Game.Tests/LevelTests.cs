@@ -1,0 +1,229 @@
+using Xunit;
+
+public class LevelTests : GameTest
+{
+	// Starts a level as a player does (a challenge from its unlocked chapter) and returns the screen
+	// as it loaded; a challenge's mission page is then closed with GO. Play begins with the next touch.
+	string Open(string level)
+	{
+		bool challenge = level.StartsWith("Level_2_");
+		if (challenge)
+			Seed("IsChallengeUnlocked", 1);
+		Boot(true, ConfigUrl);
+		Run("click Intro.TapToContinue", challenge ? "click ChapterSelect.OpenChallenge" : "click ChapterSelect.OpenCityDrive",
+			"click LevelSelect.StartLevel " + level, "wait 3.5");
+		string screen = Screen();
+		if (challenge)
+			Run("click GoButton");
+		return screen;
+	}
+
+	void Park(string spot)
+	{
+		Run("enter " + spot + "_Check1", "enter " + spot + "_Check2", "enter " + spot + "_Check3", "enter " + spot + "_Check4", "wait 0.5");
+	}
+
+	// Driving into an object finds it only while it is active.
+	bool Active(string name)
+	{
+		return !Run("hit " + name).Contains("no active object");
+	}
+
+	[Fact]
+	public void LoadingScreenShowsTipAndProgressOverTheLevelLoadAndGoesThreeSecondsLater()
+	{
+		Boot();
+		Run("click Intro.TapToContinue", "click ChapterSelect.OpenCityDrive", "click LevelSelect.StartLevel Level_1_1");
+		Assert.True(Loaded("Loading"));
+		Assert.Contains("signText: Replay completed levels to keep earning bonus coins.", Screen());
+		Run("wait 1");
+		Assert.True(Loaded("Level_1_1"));
+		Assert.Contains("loadingPercentage: LOADING...", Screen());
+		Run("wait 2.5");
+		Assert.DoesNotContain("LOADING...", Screen());
+	}
+
+	[Fact]
+	public void LevelStartSpawnsTheSavedCarWithItsHealthAndTheFirstTouchStartsPlay()
+	{
+		string screen = Open("Level_1_1");
+		Assert.Equal("Nissan_370z", Pref("CurrentCar"));
+		Assert.True(Loaded("HUD"));
+		Assert.Contains("damageText: 3/3", screen);
+		Assert.DoesNotContain("speedText", screen);
+		Run("touch", "speed 12", "frame");
+		Assert.Contains("speedText: 12", Screen());
+	}
+
+	[Fact]
+	public void ParkingInSpotOneMovesOnToSpotTwoWhichWinsTheLevel()
+	{
+		Open("Level_1_1");
+		Run("touch");
+		Park("Spot1");
+		Assert.Contains("NotificationText: Well parked! Now drive to the next spot.", Screen());
+		Assert.False(Active("Spot1_Check1"));
+		Park("Spot2");
+		Assert.True(Loaded("GameOver"));
+		Assert.Contains("LevelStatusText: LEVEL CLEARED!", Screen());
+	}
+
+	[Fact]
+	public void ParkingGoesInOrderCheckpointsCountAtAnySpeedButASpotNeedsAStop()
+	{
+		Assert.Contains("MINIMUM SPEED OF 90mph", Open("Level_2_4"));
+		Run("touch", "speed 30");
+		Assert.False(Active("Spot1_Check1"));
+		Run("enter Checkpoint1_Check1");
+		Assert.True(Active("Spot1_Check1"));
+		Park("Spot1");
+		Assert.False(Active("Spot2_Check1"));
+		Run("speed 0", "wait 0.5");
+		Assert.True(Active("Spot2_Check1"));
+	}
+
+	[Fact]
+	public void WinPaysTheTableSavesStarsUnlocksTheNextLevelAndUnlocksAchievements()
+	{
+		Seed("YouAreOld", 1);
+		Seed("coinbalance", 9900);
+		Open("Level_1_1");
+		Run("touch");
+		Park("Spot1");
+		Park("Spot2");
+		// Level 1, 3 stars, first win: 22 + 32 + 42 and 3 x 11 bonus.
+		Assert.Equal(10029, Coins);
+		Assert.Equal(3, Int("levelstars_Level_1_1"));
+		Assert.Equal(1, Int("islevelunlocked_Level_1_2"));
+		Assert.Equal(1, Int("win"));
+		Assert.True(Logged("unlockAchievement YOUR_ACHIEVEMENT_ID_OPEN_THE_VAULT"));
+		string screen = Screen();
+		Assert.Contains("LevelRewardText: 96", screen);
+		Assert.Contains("LevelBonusText: 33", screen);
+	}
+
+	[Fact]
+	public void CrashesCostHealthAndAtZeroOnlineAReviveIsOfferedThenTheLevelIsLost()
+	{
+		Open("Level_1_1");
+		Run("touch", "online", "hit Obstacle1");
+		Assert.Contains("damageText: 2/3", Screen());
+		Run("hit Obstacle1", "hit Obstacle1");
+		Assert.Contains("REVIVE?", Screen());
+		Run("wait 2.5");
+		Assert.True(Loaded("Level_1_1"));
+		Run("wait 1");
+		Assert.True(Loaded("GameOver"));
+		Assert.Contains("LevelStatusText: LEVEL FAILED!", Screen());
+		Assert.Equal(1, Int("lose"));
+	}
+
+	[Fact]
+	public void OfflineZeroHealthLosesAtOnce()
+	{
+		Open("Level_1_1");
+		Run("touch", "hit Obstacle1", "hit Obstacle1", "hit Obstacle1");
+		Assert.True(Loaded("GameOver"));
+		Assert.Equal(1, Int("lose"));
+	}
+
+	[Fact]
+	public void AfterAOneWayPenaltyCrashesCostNoHealth()
+	{
+		Open("Level_1_1");
+		Run("touch", "hit Obstacle1", "enter OneWay", "hit Obstacle1");
+		Assert.Contains("damageText: 2/3", Screen());
+	}
+
+	[Fact]
+	public void TimedChallengeEndsWhenItsClockReachesZero()
+	{
+		Open("Level_2_2");
+		Run("touch", "wait 20");
+		Assert.True(Loaded("Level_2_2"));
+		Run("wait 8");
+		Assert.True(Loaded("GameOver"));
+		Assert.Contains("ChallengeStatusText: CHALLENGE FAILED!", Screen());
+	}
+
+	[Fact]
+	public void TimeTrialCountsItsClockAndRunningOutOnlineOffersARevive()
+	{
+		Assert.Contains("REACH THE PARKING SPOT IN 60 SECONDS!", Open("Level_2_15"));
+		Run("touch", "wait 10.5");
+		Assert.Contains("timer: 50", Screen());
+		// R re-runs the car change, which restarts the clock.
+		Run("key R", "frame");
+		Assert.Contains("timer: 60", Screen());
+		Run("online", "wait 60.5");
+		Assert.Contains("REVIVE?", Screen());
+		Run("wait 3.5");
+		Assert.Contains("ChallengeStatusText: CHALLENGE FAILED!", Screen());
+	}
+
+	[Fact]
+	public void TutorialPagesLeadToControlsAndStartSavesTheChoices()
+	{
+		Assert.Contains("PARK THE CAR IN THE MARKED SPOT.", Open("Level_1_1"));
+		Run("click NextButton", "click NextButton");
+		Assert.Contains("button OkButton: \"START\" [off]", Screen());
+		Run("click RHC", "click Manual_off", "click OkButton");
+		Assert.Equal(2, Int("drive"));
+		Assert.Equal(1, Int("IsManualTransmission"));
+		Assert.Equal(1, Int("tutorialCompleted"));
+		Assert.DoesNotContain("CHOOSE YOUR CONTROLS.", Screen());
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndOffersResumeRestartAndHome()
+	{
+		Open("Level_1_1");
+		Run("touch", "key Escape");
+		Assert.True(Loaded("Pause"));
+		Assert.Equal(0f, Static("UnityEngine.Time", "timeScale"));
+		Run("key Escape");
+		Assert.False(Loaded("Pause"));
+		Assert.Equal(1f, Static("UnityEngine.Time", "timeScale"));
+		Run("click PauseButton", "click RestartButton");
+		Assert.Contains("ARE YOU SURE YOU WANT TO RESTART?", Screen());
+		Run("click RestartYesButton", "wait 3.5");
+		Assert.True(Loaded("Level_1_1"));
+		Assert.Equal(2, Int("playcount"));
+		Run("click PauseButton", "click HomeButton", "click YesButton");
+		Assert.True(Loaded("ChapterSelect"));
+	}
+
+	[Fact]
+	public void LevelEndShowsTheChapterUnlockAndCrossPromotionAndOpensTheNextLevel()
+	{
+		Seed("YouAreOld", 1);
+		Seed("coinbalance", 4200);
+		Open("Level_1_1");
+		Run("touch", "online");
+		Park("Spot1");
+		Park("Spot2");
+		Assert.Contains("NEW CHAPTER UNLOCKED!", Screen());
+		Run("click AlsoPlay1");
+		Assert.True(Logged("OpenURL: https://example.com/more-games/1"));
+		Run("click LaterButton", "click NextButton", "wait 3.5");
+		Assert.True(Loaded("Level_1_2"));
+	}
+
+	[Fact]
+	public void FreeDriveHasItsStarsPausePanelAndReplay()
+	{
+		Seed("IsFreeDriveUnlocked", 1);
+		Boot();
+		Run("click Intro.TapToContinue", "click ChapterSelect.OpenFreeDrive", "click ChapterSelect.StartFreeModeScene day", "wait 3.5");
+		Assert.True(Loaded("roadsigns"));
+		Assert.True(Loaded("Level_free"));
+		Assert.True(Loaded("StarSpawn"));
+		Run("click GoButton", "touch", "key Escape");
+		Assert.Contains("panel PausePanelFreeDrive", Screen());
+		Run("click ResumeButton", "hit Obstacle1", "hit Obstacle1", "hit Obstacle1");
+		Assert.Contains("panel FreeDriveButtonsPanel", Screen());
+		Assert.DoesNotContain("NextButton", Screen());
+		Run("click FreeDriveReplayButton");
+		Assert.True(Loaded("Level_free"));
+	}
+}
