@@ -263,6 +263,9 @@ public static class Commands
 		Text text = go.GetComponent<Text>();
 		if (text != null && !string.IsNullOrEmpty(text.text))
 			sb.Append("text " + go.name + ": " + text.text + "\n");
+		Image image = go.GetComponent<Image>();
+		if (image != null && image.sprite != null)
+			sb.Append("image " + go.name + ": " + image.sprite.name + "\n");
 		foreach (Transform child in t)
 			ShowObject(child, sb);
 	}

@@ -100,6 +100,7 @@ public class LevelTests : GameTest
 		string screen = Screen();
 		Assert.Contains("LevelRewardText: 96", screen);
 		Assert.Contains("LevelBonusText: 33", screen);
+		Assert.Contains("image Star3: StarON", screen);
 	}
 
 	[Fact]
