@@ -43,6 +43,8 @@ public static class MenuScenes
 		Instructors(select).onClick.AddListener(() => intro.CharacterSelectContinue());
 		intro.CharacterSelectPanel.SetActive(false);
 		Pressable("InstructorButton", intro.transform).onClick.AddListener(() => intro.CharacterSelectPanel.SetActive(true));
+		// The showroom car behind the title.
+		Placeholders.Fill(Placeholders.Add<RandomizeCars>("ShowroomCar"));
 	}
 
 	static void BuildChapterSelect()
