@@ -36,6 +36,71 @@ public class RoadRuleTests : GameTest
 		Assert.True(Loaded("GameOver"));
 	}
 
+	// The tyres' grip (the car's carSetting.stiffness): nothing on screen shows it.
+	float Grip()
+	{
+		object o = Static("GameManager", "gameManager");
+		foreach (string field in new string[] { "myCar", "carSetting", "stiffness" })
+			o = o.GetType().GetField(field).GetValue(o);
+		return (float)o;
+	}
+
+	[Fact]
+	public void OtherRoadRulesWarnChargeOrCostALife()
+	{
+		Drive();
+		Run("enter WrongSide");
+		Assert.Contains("NotificationText: You are driving on the wrong side of the road!", Screen());
+		Assert.Contains("instructorFace: angryFace", Screen());
+		// With every life left a U-turn only warns, kindly; it takes no life.
+		Run("enter UTurn");
+		string screen = Screen();
+		Assert.Contains("NotificationText: Watch it! You’ll lose a life if you don’t follow the road sign.", screen);
+		Assert.Contains("instructorFace: happyFace", screen);
+		Assert.Contains("damageText: 3/3", screen);
+		Run("enter NoUTurnSign");
+		Assert.Equal(490, Coins);
+		Assert.Contains("RewardPenaltyReasonText: U-Turn not allowed here!", Screen());
+		Run("enter DoubleLine");
+		Assert.Equal(480, Coins);
+		Assert.Contains("RewardPenaltyReasonText: Double line crossed!", Screen());
+		// The restricted area warns once and takes its barrier away.
+		Run("enter RestrictedArea");
+		Assert.Contains("NotificationText: That area is restricted!", Screen());
+		Assert.Contains("instructorFace: angryFace", Screen());
+		Assert.Contains("no active object", Run("enter RestrictedArea_Barrier"));
+		// A no-turn sign charges only while the car is in its detector area.
+		Run("enter NoTurn", "enter TurnRestriction", "enter NoTurn");
+		Assert.Equal(470, Coins);
+		Assert.Contains("RewardPenaltyReasonText: Turn restrictions not followed!", Screen());
+		Run("exit TurnRestriction_Exit", "enter NoTurn");
+		Assert.Equal(470, Coins);
+		// Turning left with no blinker is penalised; going straight on without one is not.
+		Run("enter Turn_South", "enter BlinkerReward", "stay BlinkerReward", "enter Turn_West");
+		Assert.Equal(460, Coins);
+		Assert.Contains("RewardPenaltyReasonText: Use correct blinkers at cross roads!", Screen());
+		Run("exit BlinkerReward", "enter Turn_North", "enter BlinkerReward", "enter Turn_South");
+		Assert.Equal(460, Coins);
+		// The train crossing puts its barriers up for 7 seconds.
+		Run("enter Train_Trigger");
+		Assert.Equal("", Run("enter TrainBarrier").Trim());
+		Run("wait 7");
+		Assert.Contains("no active object", Run("enter TrainBarrier"));
+		// The skid sign takes the grip away from 20 mph on; leaving gives it back.
+		Run("speed 30", "stay SkidSign");
+		Assert.Equal(0.5f, Grip());
+		Run("exit SkidSign");
+		Assert.Equal(3f, Grip());
+		// A city level keeps GameManager's minimum of 140, which 30 (doubled) misses: a life, no coins.
+		Run("stay MinSpeedLimit");
+		screen = Screen();
+		Assert.Contains("RewardPenaltyReasonText: Speed check missed!\n You are too slow.", screen);
+		Assert.Contains("damageText: 2/3", screen);
+		Assert.Equal(460, Coins);
+		Run("enter SignalDodge");
+		Assert.Contains("damageText: 1/3", Screen());
+	}
+
 	[Fact]
 	public void ComboExemptsFromTheOneWayPenalty()
 	{
