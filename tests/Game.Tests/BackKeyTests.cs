@@ -3,14 +3,6 @@ using Xunit;
 // The back key (Escape) closes the topmost store, settings or popup first, and only then goes back a screen.
 public class BackKeyTests : GameTest
 {
-	void ToChapterSelect(int coins)
-	{
-		Seed("YouAreOld", 1);
-		Seed("coinbalance", coins);
-		Boot();
-		Run("click Intro.TapToContinue");
-	}
-
 	// One press closes the overlay that `marker` shows and stays on `scene`.
 	void BackCloses(string marker, string scene)
 	{

@@ -75,6 +75,43 @@ public abstract class GameTest : IDisposable
 		seeded.Clear();
 	}
 
+	// A returning player with that many coins, on the chapter screen.
+	protected void ToChapterSelect(int coins)
+	{
+		Seed("YouAreOld", 1);
+		Seed("coinbalance", coins);
+		Boot();
+		Run("click Intro.TapToContinue");
+	}
+
+	// Starts a level as a player does (a challenge from its unlocked chapter) and returns the screen
+	// as it loaded; a challenge's mission page is then closed with GO. Play begins with the next touch.
+	protected string StartLevel(string level, string configUrl = null)
+	{
+		bool challenge = level.StartsWith("Level_2_");
+		if (challenge)
+			Seed("IsChallengeUnlocked", 1);
+		Boot(true, configUrl);
+		Run("click Intro.TapToContinue", challenge ? "click ChapterSelect.OpenChallenge" : "click ChapterSelect.OpenCityDrive",
+			"click LevelSelect.StartLevel " + level, "wait 3.5");
+		string screen = Screen();
+		if (challenge)
+			Run("click GoButton");
+		return screen;
+	}
+
+	// The car drives into the four boxes of a parking spot.
+	protected void Park(string spot)
+	{
+		Run("enter " + spot + "_Check1", "enter " + spot + "_Check2", "enter " + spot + "_Check3", "enter " + spot + "_Check4", "wait 0.5");
+	}
+
+	// Driving into an object finds it only while it is active.
+	protected bool Active(string name)
+	{
+		return !Run("hit " + name).Contains("no active object");
+	}
+
 	protected string Run(params string[] commands)
 	{
 		StringBuilder sb = new StringBuilder();

@@ -2,33 +2,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	// Starts a level as a player does (a challenge from its unlocked chapter) and returns the screen
-	// as it loaded; a challenge's mission page is then closed with GO. Play begins with the next touch.
-	string Open(string level)
-	{
-		bool challenge = level.StartsWith("Level_2_");
-		if (challenge)
-			Seed("IsChallengeUnlocked", 1);
-		Boot(true, ConfigUrl);
-		Run("click Intro.TapToContinue", challenge ? "click ChapterSelect.OpenChallenge" : "click ChapterSelect.OpenCityDrive",
-			"click LevelSelect.StartLevel " + level, "wait 3.5");
-		string screen = Screen();
-		if (challenge)
-			Run("click GoButton");
-		return screen;
-	}
-
-	void Park(string spot)
-	{
-		Run("enter " + spot + "_Check1", "enter " + spot + "_Check2", "enter " + spot + "_Check3", "enter " + spot + "_Check4", "wait 0.5");
-	}
-
-	// Driving into an object finds it only while it is active.
-	bool Active(string name)
-	{
-		return !Run("hit " + name).Contains("no active object");
-	}
-
 	[Fact]
 	public void LoadingScreenShowsTipAndProgressOverTheLevelLoadAndGoesThreeSecondsLater()
 	{
@@ -46,7 +19,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void LevelStartSpawnsTheSavedCarWithItsHealthAndTheFirstTouchStartsPlay()
 	{
-		string screen = Open("Level_1_1");
+		string screen = StartLevel("Level_1_1", ConfigUrl);
 		Assert.Equal("Nissan_370z", Pref("CurrentCar"));
 		Assert.True(Loaded("HUD"));
 		Assert.Contains("damageText: 3/3", screen);
@@ -58,7 +31,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void ParkingInSpotOneMovesOnToSpotTwoWhichWinsTheLevel()
 	{
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch");
 		Park("Spot1");
 		Assert.Contains("NotificationText: Well parked! Now drive to the next spot.", Screen());
@@ -71,7 +44,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void ParkingGoesInOrderCheckpointsCountAtAnySpeedButASpotNeedsAStop()
 	{
-		Assert.Contains("MINIMUM SPEED OF 90mph", Open("Level_2_4"));
+		Assert.Contains("MINIMUM SPEED OF 90mph", StartLevel("Level_2_4", ConfigUrl));
 		Run("touch", "speed 30");
 		Assert.False(Active("Spot1_Check1"));
 		Run("enter Checkpoint1_Check1");
@@ -87,7 +60,7 @@ public class LevelTests : GameTest
 	{
 		Seed("YouAreOld", 1);
 		Seed("coinbalance", 9900);
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch");
 		Park("Spot1");
 		Park("Spot2");
@@ -106,7 +79,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void CrashesCostHealthAndAtZeroOnlineAReviveIsOfferedThenTheLevelIsLost()
 	{
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch", "online", "hit Obstacle1");
 		Assert.Contains("damageText: 2/3", Screen());
 		Run("hit Obstacle1", "hit Obstacle1");
@@ -122,7 +95,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void OfflineZeroHealthLosesAtOnce()
 	{
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch", "hit Obstacle1", "hit Obstacle1", "hit Obstacle1");
 		Assert.True(Loaded("GameOver"));
 		Assert.Equal(1, Int("lose"));
@@ -131,7 +104,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void AfterAOneWayPenaltyCrashesCostNoHealth()
 	{
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch", "hit Obstacle1", "enter OneWay", "hit Obstacle1");
 		Assert.Contains("damageText: 2/3", Screen());
 	}
@@ -139,7 +112,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void TimedChallengeEndsWhenItsClockReachesZero()
 	{
-		Open("Level_2_2");
+		StartLevel("Level_2_2", ConfigUrl);
 		Run("touch", "wait 20");
 		Assert.True(Loaded("Level_2_2"));
 		Run("wait 8");
@@ -150,7 +123,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void TimeTrialCountsItsClockAndRunningOutOnlineOffersARevive()
 	{
-		Assert.Contains("REACH THE PARKING SPOT IN 60 SECONDS!", Open("Level_2_15"));
+		Assert.Contains("REACH THE PARKING SPOT IN 60 SECONDS!", StartLevel("Level_2_15", ConfigUrl));
 		Run("touch", "wait 10.5");
 		Assert.Contains("timer: 50", Screen());
 		// R re-runs the car change, which restarts the clock.
@@ -165,7 +138,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void TutorialPagesLeadToControlsAndStartSavesTheChoices()
 	{
-		Assert.Contains("PARK THE CAR IN THE MARKED SPOT.", Open("Level_1_1"));
+		Assert.Contains("PARK THE CAR IN THE MARKED SPOT.", StartLevel("Level_1_1", ConfigUrl));
 		Run("click NextButton", "click NextButton");
 		Assert.Contains("button OkButton: \"START\" [off]", Screen());
 		Run("click RHC", "click Manual_off", "click OkButton");
@@ -178,7 +151,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void PauseStopsTimeAndOffersResumeRestartAndHome()
 	{
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch", "key Escape");
 		Assert.True(Loaded("Pause"));
 		Assert.Equal(0f, Static("UnityEngine.Time", "timeScale"));
@@ -199,7 +172,7 @@ public class LevelTests : GameTest
 	{
 		Seed("YouAreOld", 1);
 		Seed("coinbalance", 4200);
-		Open("Level_1_1");
+		StartLevel("Level_1_1", ConfigUrl);
 		Run("touch", "online");
 		Park("Spot1");
 		Park("Spot2");

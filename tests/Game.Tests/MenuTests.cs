@@ -2,15 +2,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	// A returning player with that many coins, on the chapter screen.
-	void ToChapterSelect(int coins)
-	{
-		Seed("YouAreOld", 1);
-		Seed("coinbalance", coins);
-		Boot();
-		Run("click Intro.TapToContinue");
-	}
-
 	static string Line(string screen, string start)
 	{
 		foreach (string line in screen.Split('\n'))

@@ -6,21 +6,14 @@ public class RewardTests : GameTest
 	// and parks in both spots.
 	void Win(string level, int hits)
 	{
-		bool challenge = level.StartsWith("Level_2_");
-		if (challenge)
-			Seed("IsChallengeUnlocked", 1);
 		if (!level.EndsWith("_1"))
 			Seed("islevelunlocked_" + level, 1);
-		Boot();
-		Run("click Intro.TapToContinue", challenge ? "click ChapterSelect.OpenChallenge" : "click ChapterSelect.OpenCityDrive",
-			"click LevelSelect.StartLevel " + level, "wait 3.5");
-		if (challenge)
-			Run("click GoButton");
+		StartLevel(level);
 		Run("touch");
 		for (int i = 0; i < hits; i++)
 			Run("hit Obstacle1");
-		foreach (string spot in new string[] { "Spot1", "Spot2" })
-			Run("enter " + spot + "_Check1", "enter " + spot + "_Check2", "enter " + spot + "_Check3", "enter " + spot + "_Check4", "wait 0.5");
+		Park("Spot1");
+		Park("Spot2");
 	}
 
 	// Level 1 pays 22, 32, 42 for its stars and 11 bonus a star; the Nissan has 3 health.

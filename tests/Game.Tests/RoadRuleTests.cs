@@ -7,8 +7,8 @@ public class RoadRuleTests : GameTest
 	{
 		Seed("YouAreOld", 1);
 		Seed("coinbalance", 500);
-		Boot();
-		Run("click Intro.TapToContinue", "click ChapterSelect.OpenCityDrive", "click LevelSelect.StartLevel Level_1_1", "wait 3.5", "touch");
+		StartLevel("Level_1_1");
+		Run("touch");
 	}
 
 	[Fact]

@@ -2,17 +2,11 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-	// Driving into an object finds it only while it is active.
-	bool Active(string name)
-	{
-		return !Run("hit " + name).Contains("no active object");
-	}
-
 	[Fact]
 	public void GateLoadsTheCityAndItsExitUnloadsItTrainCrossingAndAICarReactToTheCar()
 	{
-		Boot();
-		Run("click Intro.TapToContinue", "click ChapterSelect.OpenCityDrive", "click LevelSelect.StartLevel Level_1_1", "wait 3.5", "touch");
+		StartLevel("Level_1_1");
+		Run("touch");
 		Run("enter CityGate", "wait 0.5");
 		Assert.True(Loaded("Loader"));
 		Run("wait 0.7");
