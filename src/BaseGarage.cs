@@ -264,10 +264,10 @@ public class BaseGarage : MonoBehaviour
 	{
 		if (PlayerPrefs.GetString ("CurrentCar") == LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._CarName &&
 		    LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._IsCarUnlocked == true) {
-			SelectCurrentCar.GetComponentInChildren<Text> ().text = string.Empty;
+			SelectCurrentCar.GetComponentInChildren<Text> (true).text = string.Empty;
 			SelectCurrentCar.GetComponent<Image> ().sprite = WhiteSelected;
 		} else {
-			SelectCurrentCar.GetComponentInChildren<Text> ().text = "DRIVE";
+			SelectCurrentCar.GetComponentInChildren<Text> (true).text = "DRIVE";
 			SelectCurrentCar.GetComponent<Image> ().sprite = YellowUnselected;
 		}
 

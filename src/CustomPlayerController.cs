@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The player car's collision handler: each crash into an obstacle during play costs one life.
+/// The player car's collision handler: each crash into an obstacle during play costs one life, and
+/// hitting a pedestrian ends the level.
 /// </summary>
 public class CustomPlayerController : MonoBehaviour
 {
@@ -13,6 +14,13 @@ public class CustomPlayerController : MonoBehaviour
 
     private void OnCollisionEnter(Collision collision)
     {
+        // Hitting a pedestrian during play loses the level at once; GameOver then says why.
+        if (collision.gameObject.GetComponent<SmartPedestrian>() != null && GameManager.gameManager.currentGameState == GameManager.AllGameStates.INGAME)
+        {
+            RALVENIXGameConstants.gameOverByPedestrian = true;
+            GameManager.gameManager.currentGameState = GameManager.AllGameStates.GAMELOSE;
+            return;
+        }
         if (collision.gameObject.tag != "Obstacles" || noDamage || GameManager.gameManager.currentGameState != GameManager.AllGameStates.INGAME)
         {
             return;

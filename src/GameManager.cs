@@ -1463,6 +1463,7 @@ public class GameManager : MonoBehaviour
     public void TimeUp()
     {
         GameData.reasonToLose = "Time Up";
+        RALVENIXGameConstants.Level_win_lose = false;
         SceneManager.LoadScene("GameOver");
         levelEnd = true;
     }

@@ -32,15 +32,15 @@ public class MainParker : MonoBehaviour
     public bool showReversePointer;
 
     /// <summary>
-    /// A spot waits while the car stays in all four boxes until it has stopped, then reports; a
-    /// checkpoint reports at once.
+    /// A spot waits while the car stays in all four boxes until it is slow enough for
+    /// GameManager.Parked, then reports; a checkpoint reports at once.
     /// </summary>
     public IEnumerator fullParked()
     {
         if (!_checkpoint)
         {
             noVelo = false;
-            while (checks == 4 && !noVelo)
+            while (checks == 4 && (!noVelo || GameManager.gameManager.myCarRigidbody.velocity.magnitude >= 0.2f))
             {
                 yield return null;
             }

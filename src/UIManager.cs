@@ -11,7 +11,8 @@ public class UIManager : MonoBehaviour
     public static UIManager ui;
 
     /// <summary>
-    /// Set while the game was paused with Escape, so a held or repeated Escape does not pause again.
+    /// Set while the game is paused, so a held or repeated Escape does not pause again and the next
+    /// Escape resumes.
     /// </summary>
     public static bool IsEscapePause;
 
@@ -138,6 +139,7 @@ public class UIManager : MonoBehaviour
     public void _Pause()
     {
         Application.LoadLevelAdditive("Pause");
+        IsEscapePause = true;
         Time.timeScale = 0f;
         onScreenUIPanel.SetActive(false);
     }

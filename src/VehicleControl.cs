@@ -84,8 +84,7 @@ public class VehicleControl : MonoBehaviour
             return;
         }
         float angle = steer * turnSpeed * Time.deltaTime;
-        Vector3 euler = transform.eulerAngles;
-        transform.eulerAngles = new Vector3(euler.x, euler.y + angle, euler.z);
+        transform.rotation = transform.rotation * Quaternion.Euler(0f, angle, 0f);
         body.velocity = Quaternion.Euler(0f, angle * Mathf.Clamp(carSetting.stiffness / 3f, 0f, 1f), 0f) * body.velocity;
     }
 

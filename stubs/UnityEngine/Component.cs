@@ -31,9 +31,9 @@ namespace UnityEngine
 			return owner.GetComponents<T>();
 		}
 
-		public T GetComponentInChildren<T>()
+		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
-			return owner.GetComponentInChildren<T>(false);
+			return owner.GetComponentInChildren<T>(includeInactive);
 		}
 
 		public T[] GetComponentsInChildren<T>()
