@@ -18,7 +18,7 @@ public static class CarPrefab
 	}
 
 	// Fills root as the prefab holds it: the controller parts on the root, the "Car"-tagged collider
-	// two levels below it (Colliders/Body), the painted body, the interior and the blinker lamps.
+	// two levels below it (Colliders/Body), the painted body and its paints, the interior and the blinker lamps.
 	public static void Build(GameObject root, string name)
 	{
 		root.tag = "Car";
@@ -40,6 +40,8 @@ public static class CarPrefab
 		body.gameObject.tag = "Car";
 
 		cars.body = Placeholders.Add<Renderer>("BodyMesh", root.transform);
+		// The four palette paints and the colour slider's paint.
+		cars.myMaterials = new Material[] { new Material(), new Material(), new Material(), new Material(), new Material() };
 		cars.interior = Placeholders.Add<Renderer>("Interior", root.transform).gameObject;
 		cars.blinkerLights = new GameObject("BlinkerLights");
 		cars.blinkerLights.transform.parent = root.transform;

@@ -32,6 +32,8 @@ public static class Commands
 		case "touch":
 			Input.Touch();
 			return Step("");
+		case "drag":
+			return Drag(arg);
 		case "tilt":
 			Vector3 a = Input.acceleration;
 			Input.acceleration = new Vector3(Number(arg), a.y, a.z);
@@ -169,6 +171,17 @@ public static class Commands
 		return "no active button " + name;
 	}
 
+	// The pointer held down and moved by DX DY over ten frames, then released.
+	static string Drag(string arg)
+	{
+		string[] parts = arg.Split(' ');
+		if (parts.Length != 2)
+			return "drag: DX DY";
+		Input.Drag(new Vector3(Number(parts[0]), Number(parts[1]), 0f), 10);
+		Engine.Run(12 * Engine.FrameTime);
+		return "";
+	}
+
 	// A drag of the active Slider `name` to a value.
 	static string Slide(string arg)
 	{
@@ -231,7 +244,9 @@ public static class Commands
 	static string Show()
 	{
 		StringBuilder sb = new StringBuilder("scenes:" + SceneList() + "\n");
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+		Transform[] all = UnityEngine.Object.FindObjectsOfType<Transform>();
+		Array.Reverse(all);
+		foreach (Transform t in all)
 			if (t.parent == null)
 				ShowObject(t, sb);
 		return sb.ToString().TrimEnd('\n');

@@ -6,8 +6,8 @@ using UnityEngine.UI;
 // the compass, the start overlay, one object per road-rule script and the world scripts of a level.
 public static class LevelLayout
 {
-	// Challenge levels whose timer GameManager.Start takes from RALVENIXGameConstants.Challenges_Timer_Level_<n>:
-	// the first four count down from the load (hasTimer), the last four are time trials of two cars.
+	// Challenge levels whose timer GameManager.Start takes from RALVENIXGameConstants.Challenges_Timer_Level_<n>
+	// (hasTimer): the first four count down from the load, the last four are time trials of two cars.
 	static readonly int[] timedLevels = { 2, 5, 8, 12 };
 	static readonly int[] timeTrialLevels = { 15, 18, 22, 24 };
 	// Challenge levels whose minimum speed GameManager.Start takes from RALVENIXGameConstants.Minimum_Speed_Level_<n>.
@@ -44,7 +44,7 @@ public static class LevelLayout
 		manager.isFirstLevel = chapter == 1 && number == 1;
 		manager.isFreeMode = chapter == 0;
 		manager.isChallengeLevel = challenge;
-		manager.hasTimer = timed;
+		manager.hasTimer = timed || timeTrial;
 		manager.isTimetrial = timeTrial;
 		manager.multiParkingLevel = timeTrial;
 		manager.isSpeedLimitLevel = minimumSpeed;

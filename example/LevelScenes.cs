@@ -67,7 +67,8 @@ public static class LevelScenes
 		Placeholders.Add<Preloader>("Preloader");
 	}
 
-	// The in-level HUD: UIManager with its panels, the steering wheel, the pause button and the two blinker buttons.
+	// The in-level HUD: UIManager with its panels, the steering wheel, the pause button, the two blinker buttons
+	// and the level-end panel (LevelEnd).
 	static void BuildHud()
 	{
 		UIManager ui = Placeholders.Add<UIManager>("HUD");
@@ -81,6 +82,14 @@ public static class LevelScenes
 		right.otherBlinker = left;
 		ui.feedBackPanel = Panel("FeedBackPanel", ui.transform, false);
 		ui.levelEndPanel = Panel("LevelEndPanel", ui.transform, false);
+		LevelEnd end = ui.levelEndPanel.AddComponent<LevelEnd>();
+		end.winScreen = Panel("WinScreen", end.transform, false);
+		Placeholders.Add<Text>("Title", end.winScreen.transform).text = "WELL DONE!";
+		end.loseScreen = Panel("LoseScreen", end.transform, false);
+		end.rateus = Button("rateus", "RATE US", end.transform).gameObject;
+		end.share = Button("share", "SHARE", end.transform).gameObject;
+		end.garage = Button("garage", "GARAGE", end.transform, end.Home).gameObject;
+		Placeholders.Fill(end);
 		ui.revivePanel = Panel("RevivePanel", ui.transform, true);
 		Placeholders.Add<Text>("Text", ui.revivePanel.transform).text = "REVIVE?";
 		ui.notificationPanel = Panel("NotificationPanel", ui.transform, true);
@@ -137,7 +146,7 @@ public static class LevelScenes
 		Placeholders.Fill(pause);
 	}
 
-	// The level end: GameOver (result, stars, coins, buttons), LevelEnd (win and lose screens) and the cross-promotion.
+	// The level end: GameOver (result, stars, coins, buttons) and the cross-promotion.
 	static void BuildGameOver()
 	{
 		GameOver over = Placeholders.Add<GameOver>("GameOver");
@@ -173,7 +182,6 @@ public static class LevelScenes
 		Button("SettingsButton", "SETTINGS", over.transform, over.OpenSettings);
 		Button("FeedbackButton", "FEEDBACK", over.transform, over.FeedbackButton);
 		over.RateUSButton = Button("RateUsButton", "RATE US", over.transform, over.RateUs).gameObject;
-		over.RateUSButton.AddComponent<RateUsButton>();
 		over.ComboButton = Button("ComboButton", "ALL CARS + NO ADS", over.transform, over.IAP_Combo).gameObject;
 		over.ComboPrice = Placeholders.Add<Text>("ComboPrice", over.ComboButton.transform);
 		over.FeedbackPanel = Panel("FeedbackPanel", over.transform, false);
@@ -183,17 +191,6 @@ public static class LevelScenes
 		over.objectsToHideForFreeDrive = new GameObject[] { over.nextButton, replay, levelSelect };
 		Button("YoyoButton", "", over.transform, over.Yoyo);
 		Placeholders.Fill(over);
-
-		LevelEnd end = Placeholders.Add<LevelEnd>("LevelEnd");
-		end.winScreen = Panel("WinScreen", end.transform, false);
-		Placeholders.Add<Text>("Title", end.winScreen.transform).text = "WELL DONE!";
-		end.loseScreen = Panel("LoseScreen", end.transform, false);
-		foreach (string line in new string[] { "Title", "Subtitle", "Stars", "Reason" })
-			Placeholders.Add<Text>(line, end.loseScreen.transform);
-		end.rateus = Button("rateus", "RATE US", end.transform, over.RateUs).gameObject;
-		end.share = Button("share", "SHARE", end.transform).gameObject;
-		end.garage = Button("garage", "GARAGE", end.transform, end.Home).gameObject;
-		Placeholders.Fill(end);
 
 		DynamicAlsoPlay alsoPlay = Placeholders.Add<DynamicAlsoPlay>("AlsoPlay");
 		Button("AlsoPlay1", "", alsoPlay.transform, alsoPlay.promoClick1);

@@ -30,7 +30,8 @@ public static class MenuScenes
 		Placeholders.Add<RALVENIXBackButtonHelper>("RALVENIXBackButtonHelper");
 		Placeholders.Add<CarProperties>("CarProperties");
 		Placeholders.Add<Profile>("Profile");
-		Placeholders.Add<AudioManager>("AudioManager");
+		// The music tracks, blank.
+		Placeholders.Add<AudioManager>("AudioManager").BGAudio = new AudioClip[] { new AudioClip(), new AudioClip() };
 		Placeholders.Add<LevelDataManager>("LevelDataManager");
 		Placeholders.Fill(Placeholders.Add<MainMenu>("MainMenu"));
 	}
@@ -104,16 +105,6 @@ public static class MenuScenes
 			lockImage.sprite = lockIcon;
 			button.AddComponent<Button>().onClick.AddListener(() => levels.StartLevel(scene));
 			button.AddComponent<Animator>();
-
-			SelectLevelButtons select = button.AddComponent<SelectLevelButtons>();
-			select.star = starOn;
-			select.noStar = starOff;
-			select.lockIcon = lockIcon;
-			select.star1 = stars[0];
-			select.star2 = stars[1];
-			select.star3 = stars[2];
-			select.locksprite = lockImage.gameObject;
-			select.text = number.gameObject;
 			if (challenge) {
 				Image check = Placeholders.Add<Image>("LevelCheck", button.transform);
 				check.sprite = done;
@@ -142,6 +133,12 @@ public static class MenuScenes
 		garage.speedBars = Bars("speedBar", garage.transform);
 		garage.ColorSliderPurchase = Child("ColorSliderPurchasePopUp", garage.transform);
 		garage.NotEnoughCoinsSlider = Child("NotEnoughCoinsPopUp", garage.transform);
+		// The palette: its four colour buttons, hidden with it for a locked car.
+		garage.ColorButtonParent = Child("ColorButtonParent", garage.transform);
+		garage.ColorButton_1 = Pressable("ColorButton_1", garage.ColorButtonParent.transform);
+		garage.ColorButton_2 = Pressable("ColorButton_2", garage.ColorButtonParent.transform);
+		garage.ColorButton_3 = Pressable("ColorButton_3", garage.ColorButtonParent.transform);
+		garage.ColorButton_4 = Pressable("ColorButton_4", garage.ColorButtonParent.transform);
 		Placeholders.Fill(garage);
 		garage.ColorSliderParent.SetActive(false);
 		garage.ColorSliderPurchase.SetActive(false);
@@ -159,7 +156,16 @@ public static class MenuScenes
 		};
 		Image tick = Placeholders.Add<Image>("Tickmark", garage.ColorButtonParent.transform);
 		tick.sprite = Placeholders.BlankSprite("Tick");
-		tick.gameObject.AddComponent<TickmarkScript>();
+		TickmarkScript tickmark = tick.gameObject.AddComponent<TickmarkScript>();
+		tick.gameObject.SetActive(false);
+		// Each palette button paints its colour and shows the tick (switched on first: a coroutine needs an active object).
+		for (int i = 0; i < palettes.allPalettes.Length; i++) {
+			int colour = i;
+			Button button = palettes.allPalettes[i].GetComponent<Button>();
+			button.onClick.AddListener(() => garage.ColorButton_MultipleColor_func(colour));
+			button.onClick.AddListener(() => tick.gameObject.SetActive(true));
+			button.onClick.AddListener(tickmark.showTickMark);
+		}
 
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
@@ -209,6 +215,7 @@ public static class MenuScenes
 		};
 		modes.garageBlip = Placeholders.Add<GarageButtons>("GarageButton", modes.transform);
 		modes.LevelSelectPanel = Child("LevelSelectPanel", modes.transform);
+		LevelButtons(modes.LevelSelectPanel.transform);
 		modes.downloadPanel = Child("downloadPanel", modes.transform);
 		Placeholders.Fill(modes);
 		modes.LevelSelectPanel.SetActive(false);
@@ -217,6 +224,32 @@ public static class MenuScenes
 		Pressable("RateUsButton", modes.transform).gameObject.AddComponent<RateUsButton>();
 		Placeholders.Add<rateuscount>("RateUsCounter", modes.transform);
 		Pressable("PinkLamboButton", modes.transform).gameObject.AddComponent<PurchaseButtons>().myType = PurchaseButtons.allPurchasableCars.pinkLambo;
+	}
+
+	// The level panel's numbered buttons, each showing its saved "Level<n>" value (SelectLevelButtons).
+	static void LevelButtons(Transform panel)
+	{
+		Sprite starOn = Placeholders.BlankSprite("StarON");
+		Sprite starOff = Placeholders.BlankSprite("StarOff");
+		for (int n = 1; n <= 3; n++) {
+			Button button = Pressable(n.ToString(), panel);
+			button.gameObject.AddComponent<Animator>();
+			SelectLevelButtons select = button.gameObject.AddComponent<SelectLevelButtons>();
+			select.star = starOn;
+			select.noStar = starOff;
+			select.text = button.transform.GetChild(0).gameObject;
+			select.text.GetComponent<Text>().text = n.ToString();
+			Image[] stars = new Image[3];
+			for (int i = 0; i < 3; i++) {
+				stars[i] = Placeholders.Add<Image>("Star" + (i + 1), button.transform);
+				stars[i].sprite = starOff;
+			}
+			select.star1 = stars[0];
+			select.star2 = stars[1];
+			select.star3 = stars[2];
+			select.locksprite = Placeholders.Add<Image>("LockImg", button.transform).gameObject;
+			select.locksprite.GetComponent<Image>().sprite = Placeholders.BlankSprite("Lock");
+		}
 	}
 
 	// The four instructor buttons, each with its tick, and the Continue button (returned).

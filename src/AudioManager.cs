@@ -16,8 +16,5 @@ public class AudioManager : MonoBehaviour
 		}
 		aud = this;
 		DontDestroyOnLoad (gameObject);
-		// The inspector held the music tracks; blank clips stand in for them.
-		if (BGAudio == null || BGAudio.Length == 0)
-			BGAudio = new AudioClip[] { new AudioClip (), new AudioClip () };
 	}
 }

@@ -28,18 +28,6 @@ public class Cars : MonoBehaviour
 
     public allCamPos currentCamPos;
 
-    private void Awake()
-    {
-        if (myMaterials == null || myMaterials.Length == 0)
-        {
-            myMaterials = new Material[5];
-            for (int i = 0; i < myMaterials.Length; i++)
-            {
-                myMaterials[i] = new Material(Shader.Find("Standard"));
-            }
-        }
-    }
-
     private void Start()
     {
         int color = PlayerPrefs.GetInt("CurrentColorOf_" + carName, 0);

@@ -1,10 +1,14 @@
-// Stand-in for Prime31's EtceteraAndroid: native dialogs and permissions, logged; permissions granted.
+// Stand-in for Prime31's EtceteraAndroid: native dialogs and permissions, logged; a fresh install has no
+// permission, and a request grants what it asks.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Prime31
 {
 	public static class EtceteraAndroid
 	{
+		static readonly HashSet<string> granted = new HashSet<string>();
+
 		public static void showAlert(string title, string message, string positiveButton)
 		{
 			Debug.Log("Alert: " + title + ": " + message);
@@ -17,7 +21,7 @@ namespace Prime31
 
 		public static bool checkSelfPermission(string permission)
 		{
-			return true;
+			return granted.Contains(permission);
 		}
 
 		public static bool shouldShowRequestPermissionRationale(string permission)
@@ -28,6 +32,7 @@ namespace Prime31
 		public static void requestPermissions(string[] permissions, int requestCode)
 		{
 			Debug.Log("Permission request " + requestCode + ": " + string.Join(", ", permissions));
+			granted.UnionWith(permissions);
 		}
 	}
 }

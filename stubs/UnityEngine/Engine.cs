@@ -4,6 +4,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -232,7 +234,18 @@ namespace UnityEngine
 						AddComponent(go, t);
 				}
 			}
-			Component c = (Component)Activator.CreateInstance(type, true);
+			Component c;
+			try
+			{
+				c = (Component)Activator.CreateInstance(type, true);
+			}
+			catch (TargetInvocationException e)
+			{
+				// Unity logs what a script's field initialisers throw and keeps the component, those fields unset.
+				Debug.LogException(e.InnerException);
+				c = (Component)RuntimeHelpers.GetUninitializedObject(type);
+				type.BaseType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(c, null);
+			}
 			c.owner = go;
 			go.components.Add(c);
 			MonoBehaviour mb = c as MonoBehaviour;

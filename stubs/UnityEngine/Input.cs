@@ -7,9 +7,12 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>(); // for the next frame
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();    // this frame
+		static readonly Queue<Vector3> dragSteps = new Queue<Vector3>();    // the pointer's movement, a held frame each
 		static bool touchPending;
-		static bool mouseDown;
-		static bool mouseUp;
+		static bool touchFrame;
+		static bool held;
+		static bool wasHeld;
+		static Vector3 axis;
 
 		public static Vector3 acceleration { get; set; }
 		public static Vector3 mousePosition { get; set; }
@@ -26,23 +29,40 @@ namespace UnityEngine
 			touchPending = true;
 		}
 
+		// Host: the pointer goes down mid-screen, moves by delta over that many frames, and is
+		// released the frame after.
+		public static void Drag(Vector3 delta, int frames)
+		{
+			mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0f);
+			dragSteps.Enqueue(Vector3.zero);
+			for (int i = 0; i < frames; i++)
+				dragSteps.Enqueue(delta / frames);
+		}
+
 		internal static void NextFrame()
 		{
 			down.Clear();
 			down.UnionWith(pressed);
 			pressed.Clear();
-			mouseUp = mouseDown;
-			mouseDown = touchPending;
+			wasHeld = held;
+			touchFrame = touchPending;
 			touchPending = false;
+			bool dragging = dragSteps.Count > 0;
+			axis = dragging ? dragSteps.Dequeue() : Vector3.zero;
+			mousePosition += axis;
+			held = touchFrame || dragging;
 		}
 
 		internal static void Reset()
 		{
 			pressed.Clear();
 			down.Clear();
+			dragSteps.Clear();
 			touchPending = false;
-			mouseDown = false;
-			mouseUp = false;
+			touchFrame = false;
+			held = false;
+			wasHeld = false;
+			axis = Vector3.zero;
 			acceleration = Vector3.zero;
 			mousePosition = Vector3.zero;
 		}
@@ -52,26 +72,31 @@ namespace UnityEngine
 			return down.Contains(key);
 		}
 
+		// A touch is always a fresh press; a drag presses on its first frame.
 		public static bool GetMouseButtonDown(int button)
 		{
-			return button == 0 && mouseDown;
+			return button == 0 && held && (touchFrame || !wasHeld);
 		}
 
 		public static bool GetMouseButton(int button)
 		{
-			return button == 0 && mouseDown;
+			return button == 0 && held;
 		}
 
 		public static bool GetMouseButtonUp(int button)
 		{
-			return button == 0 && mouseUp;
+			return button == 0 && wasHeld && !held;
 		}
 
-		public static int touchCount { get { return mouseDown ? 1 : 0; } }
+		public static int touchCount { get { return held ? 1 : 0; } }
 
-		// No axis input comes from the host.
+		// "Mouse X" and "Mouse Y": the pointer's movement this frame.
 		public static float GetAxis(string axisName)
 		{
+			if (axisName == "Mouse X")
+				return axis.x;
+			if (axisName == "Mouse Y")
+				return axis.y;
 			return 0f;
 		}
 	}

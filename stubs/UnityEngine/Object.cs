@@ -97,7 +97,7 @@ namespace UnityEngine
 			return Engine.Instantiate(original, position, rotation);
 		}
 
-		// Over active objects of loaded scenes and DontDestroyOnLoad ones.
+		// Over active objects of loaded scenes and DontDestroyOnLoad ones, the most recently created first.
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			T[] found = FindObjectsOfType<T>();
@@ -117,6 +117,7 @@ namespace UnityEngine
 						found.Add((T)(object)c);
 				}
 			}
+			found.Reverse();
 			return found.ToArray();
 		}
 	}

@@ -75,10 +75,11 @@ public abstract class GameTest : IDisposable
 		seeded.Clear();
 	}
 
-	// A returning player with that many coins, on the chapter screen.
+	// A returning player with that many coins, on the chapter screen (the location permission asked before).
 	protected void ToChapterSelect(int coins)
 	{
 		Seed("YouAreOld", 1);
+		Seed("LocationPermissionAsked", 1);
 		Seed("coinbalance", coins);
 		Boot();
 		Run("click Intro.TapToContinue");
