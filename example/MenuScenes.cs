@@ -33,7 +33,6 @@ public static class MenuScenes
 		// The music tracks, blank.
 		Placeholders.Add<AudioManager>("AudioManager").BGAudio = new AudioClip[] { new AudioClip(), new AudioClip() };
 		Placeholders.Add<LevelDataManager>("LevelDataManager");
-		Placeholders.Fill(Placeholders.Add<MainMenu>("MainMenu"));
 	}
 
 	static void BuildIntro()

@@ -24,9 +24,7 @@ public static class Placeholders
 	// null arrays become empty and null strings "", as Unity's serializer leaves them.
 	public static T Fill<T>(T c) where T : Component
 	{
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
-			if (!f.IsPublic && !IsSerialized(f))
-				continue;
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 			if (f.GetValue(c) != null)
 				continue;
 			Type t = f.FieldType;
@@ -56,14 +54,6 @@ public static class Placeholders
 		Sprite sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
 		sprite.name = name;
 		return sprite;
-	}
-
-	static bool IsSerialized(FieldInfo f)
-	{
-		foreach (object a in f.GetCustomAttributes(true))
-			if (a.GetType().Name == "SerializeField")
-				return true;
-		return false;
 	}
 
 	static GameObject Child(Component c, string name)

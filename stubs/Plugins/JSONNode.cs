@@ -1,4 +1,4 @@
-// Stand-in for SimpleJSON's JSONNode: a read-only JSON value; a missing key or index gives an empty node.
+// Stand-in for SimpleJSON's JSONNode: a read-only JSON value; a missing key gives an empty node.
 using System.Globalization;
 using System.Text.Json;
 
@@ -20,16 +20,6 @@ namespace SimpleJSON
 				JsonElement child;
 				if (element.ValueKind == JsonValueKind.Object && element.TryGetProperty(aKey, out child))
 					return new JSONNode(child);
-				return new JSONNode(default(JsonElement));
-			}
-		}
-
-		public JSONNode this[int aIndex]
-		{
-			get
-			{
-				if (element.ValueKind == JsonValueKind.Array && aIndex >= 0 && aIndex < element.GetArrayLength())
-					return new JSONNode(element[aIndex]);
 				return new JSONNode(default(JsonElement));
 			}
 		}
@@ -69,13 +59,6 @@ namespace SimpleJSON
 			if (double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 				return value;
 			return 0;
-		}
-
-		public override string ToString()
-		{
-			if (element.ValueKind == JsonValueKind.Undefined)
-				return "";
-			return element.GetRawText();
 		}
 	}
 }

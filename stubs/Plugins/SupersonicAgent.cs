@@ -7,7 +7,6 @@ namespace Supersonic
 	public static class Agent
 	{
 		public static event Action onRewardedVideoAdRewarded;
-		public static event Action onRewardedVideoAdClosed;
 
 		public static bool isRewardedVideoAvailable()
 		{
@@ -19,8 +18,6 @@ namespace Supersonic
 			Debug.Log("Supersonic: showRewardedVideo (completes at once)");
 			if (onRewardedVideoAdRewarded != null)
 				onRewardedVideoAdRewarded();
-			if (onRewardedVideoAdClosed != null)
-				onRewardedVideoAdClosed();
 		}
 	}
 }

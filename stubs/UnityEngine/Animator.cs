@@ -47,11 +47,5 @@ namespace UnityEngine
 		{
 			bools[name] = value;
 		}
-
-		public bool GetBool(string name)
-		{
-			bool v;
-			return bools.TryGetValue(name, out v) && v;
-		}
 	}
 }

@@ -88,11 +88,6 @@ namespace UnityEngine
 		{
 			return Engine.RequestLoad(name, -1, LoadSceneMode.Additive);
 		}
-
-		public static AsyncOperation LoadLevelAdditiveAsync(int index)
-		{
-			return Engine.RequestLoad(null, index, LoadSceneMode.Additive);
-		}
 	}
 
 	public static class Screen

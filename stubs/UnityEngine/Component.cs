@@ -26,19 +26,9 @@ namespace UnityEngine
 			return owner.GetComponent<T>();
 		}
 
-		public T[] GetComponents<T>()
-		{
-			return owner.GetComponents<T>();
-		}
-
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			return owner.GetComponentInChildren<T>(includeInactive);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return owner.GetComponentsInChildren<T>(false);
 		}
 
 		public T GetComponentInParent<T>()

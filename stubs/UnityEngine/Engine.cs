@@ -142,12 +142,6 @@ namespace UnityEngine
 			SendToAll(target, message, arg);
 		}
 
-		// The device pausing or resuming the app.
-		public static void Pause(bool paused)
-		{
-			SendToEveryone("OnApplicationPause", paused);
-		}
-
 		static bool Runnable(MonoBehaviour mb)
 		{
 			return !mb.destroyed && mb.awoken && mb.enabled && mb.owner.activeInHierarchy && InScene(mb.owner);
@@ -228,11 +222,8 @@ namespace UnityEngine
 				return MakeRectTransform(go);
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-				{
-					if (t != null && go.GetComponent(t) == null)
-						AddComponent(go, t);
-				}
+				if (go.GetComponent(req.m_Type0) == null)
+					AddComponent(go, req.m_Type0);
 			}
 			Component c;
 			try

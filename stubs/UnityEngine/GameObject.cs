@@ -80,24 +80,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>()
-		{
-			List<T> found = new List<T>();
-			foreach (Component c in components)
-			{
-				if (c is T)
-					found.Add((T)(object)c);
-			}
-			return found.ToArray();
-		}
-
 		// Depth first, this object first; inactive objects are skipped unless includeInactive.
-		public T GetComponentInChildren<T>()
-		{
-			return GetComponentInChildren<T>(false);
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
+		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			if (!includeInactive && !activeInHierarchy)
 				return default(T);
@@ -111,27 +95,6 @@ namespace UnityEngine
 					return found;
 			}
 			return default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			List<T> found = new List<T>();
-			CollectInChildren(found, includeInactive);
-			return found.ToArray();
-		}
-
-		void CollectInChildren<T>(List<T> found, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy)
-				return;
-			found.AddRange(GetComponents<T>());
-			foreach (Transform child in transformComponent.children)
-				child.gameObject.CollectInChildren(found, includeInactive);
 		}
 
 		// This object first, then its parents; inactive objects are skipped.
@@ -155,29 +118,15 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		// Over active objects of loaded scenes and DontDestroyOnLoad ones; "a/b" matches a path.
+		// Over active objects of loaded scenes and DontDestroyOnLoad ones.
 		public static GameObject Find(string name)
 		{
-			string[] parts = name.Trim('/').Split('/');
-			bool rooted = name.StartsWith("/");
 			foreach (GameObject go in Engine.LiveObjects())
 			{
-				if (go.activeInHierarchy && go.MatchesPath(parts, rooted))
+				if (go.activeInHierarchy && go.name == name)
 					return go;
 			}
 			return null;
-		}
-
-		bool MatchesPath(string[] parts, bool rooted)
-		{
-			Transform t = transformComponent;
-			for (int i = parts.Length - 1; i >= 0; i--)
-			{
-				if (t == null || t.name != parts[i])
-					return false;
-				t = t.parent;
-			}
-			return !rooted || t == null;
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine: Camera, Shader, Material, Renderer, MeshRenderer, Canvas.
+// Stand-in for Unity's engine: Camera, Material, Renderer.
 // Nothing is drawn; they hold their values.
 namespace UnityEngine
 {
@@ -22,37 +22,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Shader : Object
-	{
-		// A shader of that name (the engine has every shader).
-		public static Shader Find(string name)
-		{
-			Shader s = new Shader();
-			s.name = name;
-			return s;
-		}
-	}
-
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Shader shader;
-
-		public Material()
-		{
-		}
-
-		public Material(Shader shader)
-		{
-			this.shader = shader;
-		}
-
-		public Material(Material source)
-		{
-			name = source.name;
-			color = source.color;
-			shader = source.shader;
-		}
 	}
 
 	public class Renderer : Component
@@ -75,14 +47,5 @@ namespace UnityEngine
 				materials[0] = value;
 			}
 		}
-	}
-
-	public class MeshRenderer : Renderer
-	{
-	}
-
-	[RequireComponent(typeof(RectTransform))]
-	public class Canvas : Behaviour
-	{
 	}
 }

@@ -59,21 +59,6 @@ namespace UnityEngine.SceneManagement
 			Engine.RequestLoad(sceneName, -1, mode);
 		}
 
-		public static void LoadScene(int sceneBuildIndex)
-		{
-			Engine.RequestLoad(null, sceneBuildIndex, LoadSceneMode.Single);
-		}
-
-		public static AsyncOperation LoadSceneAsync(string sceneName)
-		{
-			return Engine.RequestLoad(sceneName, -1, LoadSceneMode.Single);
-		}
-
-		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
-		{
-			return Engine.RequestLoad(sceneName, -1, mode);
-		}
-
 		// Synchronous: the scene's objects are destroyed at once.
 		public static bool UnloadScene(string sceneName)
 		{

@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		public static float deltaTime { get; private set; }
 
-		public static float unscaledDeltaTime { get; private set; }
-
 		public static int frameCount { get; private set; }
 
 		public static float timeScale
@@ -27,7 +25,6 @@ namespace UnityEngine
 		{
 			frameCount++;
 			deltaTime = frameTime * scale;
-			unscaledDeltaTime = frameTime;
 			now += (double)frameTime * scale;
 		}
 
@@ -42,7 +39,6 @@ namespace UnityEngine
 			levelStart = 0;
 			scale = 1f;
 			deltaTime = 0f;
-			unscaledDeltaTime = 0f;
 			frameCount = 0;
 		}
 	}

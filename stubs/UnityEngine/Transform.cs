@@ -68,33 +68,9 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
-
 		public Transform GetChild(int index)
 		{
 			return children[index];
-		}
-
-		// A direct child by name, or a path "a/b" below this one; inactive children included.
-		public Transform Find(string n)
-		{
-			Transform t = this;
-			foreach (string part in n.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform c in t.children)
-				{
-					if (c.name == part)
-					{
-						next = c;
-						break;
-					}
-				}
-				if (next == null)
-					return null;
-				t = next;
-			}
-			return t;
 		}
 
 		public IEnumerator GetEnumerator()
