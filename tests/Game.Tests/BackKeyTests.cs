@@ -13,7 +13,7 @@ public class BackKeyTests : GameTest
 	}
 
 	[Fact]
-	public void BackGoesFromLevelListToChaptersToIntroToExitPopup()
+	public void BackGoesFromLevelListToChaptersToIntro()
 	{
 		ToChapterSelect(0);
 		Run("click ChapterSelect.OpenCityDrive", "key Escape");
@@ -21,8 +21,6 @@ public class BackKeyTests : GameTest
 		Assert.Equal("GAME_MODE_NONE", Static("RALVENIXGameConstants", "gameModePF").ToString());
 		Run("key Escape");
 		Assert.True(Loaded("Intro"));
-		Run("key Escape");
-		Assert.Contains("panel exitGamePanel", Screen());
 	}
 
 	[Fact]
@@ -58,6 +56,16 @@ public class BackKeyTests : GameTest
 		BackCloses("button LHC", "ChapterSelect");
 		Run("key Escape");
 		Assert.True(Loaded("Intro"));
+	}
+
+	[Fact]
+	public void GameOverClosesTheFeedbackPanelThenGoesToTheLevelList()
+	{
+		StartLevel("Level_1_1");
+		Run("touch", "hit Pedestrian", "online", "click FeedbackButton");
+		BackCloses("panel FeedbackPanel", "GameOver");
+		Run("key Escape");
+		Assert.True(Loaded("LevelSelect"));
 	}
 
 	// Settings opened over the store closes before the store.

@@ -165,6 +165,14 @@ public abstract class GameTest : IDisposable
 		return null;
 	}
 
+	// A stand-in's test hook, set as only a test may set it.
+	protected void SetStatic(string type, string member, object value)
+	{
+		foreach (Assembly a in context.Assemblies)
+			if (a.GetType(type) != null)
+				a.GetType(type).GetField(member).SetValue(null, value);
+	}
+
 	protected bool Logged(string text)
 	{
 		foreach (object line in (IEnumerable)Static("UnityEngine.Engine", "Log"))

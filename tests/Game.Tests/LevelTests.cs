@@ -55,6 +55,18 @@ public class LevelTests : GameTest
 		Assert.True(Active("Spot2_Check1"));
 	}
 
+	// Creeping in slower than ParkCheck's 0.4 but not yet under Parked's 0.2: the spot counts once the car stops.
+	[Fact]
+	public void ASpotEnteredSlowlyCountsOnceTheCarStops()
+	{
+		StartLevel("Level_1_1");
+		Run("touch", "speed 0.3");
+		Park("Spot1");
+		Assert.DoesNotContain("Well parked!", Screen());
+		Run("speed 0", "wait 0.5");
+		Assert.Contains("NotificationText: Well parked! Now drive to the next spot.", Screen());
+	}
+
 	[Fact]
 	public void WinPaysTheTableSavesStarsUnlocksTheNextLevelAndUnlocksAchievements()
 	{
@@ -74,6 +86,7 @@ public class LevelTests : GameTest
 		Assert.Contains("LevelRewardText: 96", screen);
 		Assert.Contains("LevelBonusText: 33", screen);
 		Assert.Contains("image Star3: StarON", screen);
+		Assert.Contains("button RateUsButton: \"RATE US\"", screen);
 	}
 
 	[Fact]
@@ -93,6 +106,15 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void HittingAPedestrianEndsTheLevelAndGameOverSaysSo()
+	{
+		StartLevel("Level_1_1");
+		Run("touch", "hit Pedestrian");
+		Assert.True(Loaded("GameOver"));
+		Assert.Contains("LevelStatusText: OUCH!\n YOU HIT A PEDESTRIAN.", Screen());
+	}
+
+	[Fact]
 	public void OfflineZeroHealthLosesAtOnce()
 	{
 		StartLevel("Level_1_1", ConfigUrl);
@@ -109,11 +131,15 @@ public class LevelTests : GameTest
 		Assert.Contains("damageText: 2/3", Screen());
 	}
 
+	// Level 2 is reached by winning level 1, whose win must not show when level 2's time runs out.
 	[Fact]
 	public void TimedChallengeEndsWhenItsClockReachesZero()
 	{
-		StartLevel("Level_2_2", ConfigUrl);
-		Run("touch", "wait 20");
+		StartLevel("Level_2_1", ConfigUrl);
+		Run("touch");
+		Park("Spot1");
+		Park("Spot2");
+		Run("click NextButton", "wait 3.5", "click GoButton", "touch", "wait 20");
 		Assert.True(Loaded("Level_2_2"));
 		Run("wait 8");
 		Assert.True(Loaded("GameOver"));
@@ -132,6 +158,15 @@ public class LevelTests : GameTest
 		Run("online", "wait 60.5");
 		Assert.Contains("REVIVE?", Screen());
 		Run("wait 3.5");
+		Assert.Contains("ChallengeStatusText: CHALLENGE FAILED!", Screen());
+	}
+
+	[Fact]
+	public void TimeTrialRunningOutOfflineEndsTheLevel()
+	{
+		StartLevel("Level_2_15", ConfigUrl);
+		Run("touch", "wait 61");
+		Assert.True(Loaded("GameOver"));
 		Assert.Contains("ChallengeStatusText: CHALLENGE FAILED!", Screen());
 	}
 
@@ -156,6 +191,10 @@ public class LevelTests : GameTest
 		Assert.True(Loaded("Pause"));
 		Assert.Equal(0f, Static("UnityEngine.Time", "timeScale"));
 		Run("key Escape");
+		Assert.False(Loaded("Pause"));
+		Assert.Equal(1f, Static("UnityEngine.Time", "timeScale"));
+		// Escape resumes a pause made with the button too.
+		Run("click PauseButton", "key Escape");
 		Assert.False(Loaded("Pause"));
 		Assert.Equal(1f, Static("UnityEngine.Time", "timeScale"));
 		Run("click PauseButton", "click RestartButton");
@@ -198,6 +237,18 @@ public class LevelTests : GameTest
 		Assert.Contains("panel FreeDriveButtonsPanel", Screen());
 		Assert.DoesNotContain("NextButton", Screen());
 		Run("click FreeDriveReplayButton");
+		Assert.True(Loaded("Level_free"));
+	}
+
+	[Fact]
+	public void RestartingADuskFreeDriveKeepsTheDuskWorld()
+	{
+		Seed("IsFreeDriveUnlocked", 1);
+		Boot();
+		Run("click Intro.TapToContinue", "click ChapterSelect.OpenFreeDrive", "click ChapterSelect.StartFreeModeScene dusk", "wait 3.5",
+			"click GoButton", "touch", "key Escape", "click RestartButton", "click RestartYesButton", "wait 3.5");
+		Assert.True(Loaded("roadsigns_dusk"));
+		Assert.False(Loaded("roadsigns"));
 		Assert.True(Loaded("Level_free"));
 	}
 }

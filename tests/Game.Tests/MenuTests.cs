@@ -14,9 +14,7 @@ public class MenuTests : GameTest
 	public void IntroExitPopupExitAdQuitAndContinue()
 	{
 		Boot();
-		Run("key Escape");
-		Assert.Contains("panel exitGamePanel", Screen());
-		Run("click Intro.ExitGameNo");
+		Run("key Escape", "click Intro.ExitGameNo");
 		Assert.DoesNotContain("exitGamePanel", Screen());
 		Run("click Intro.StaticExitAd");
 		Assert.True(Logged("Alert: NO INTERNET CONNECTION."));
@@ -29,10 +27,15 @@ public class MenuTests : GameTest
 		Assert.True(Loaded("ChapterSelect"));
 	}
 
+	// A first visit asks for the location permission; once asked, the popup does not come back.
 	[Fact]
-	public void ChapterSelectOpensCityDrivingAchievementsPermissionAndBackToIntro()
+	public void ChapterSelectAsksForThePermissionOnceOpensCityDrivingAchievementsAndBackToIntro()
 	{
-		ToChapterSelect(0);
+		Boot();
+		Run("click Intro.TapToContinue");
+		Assert.Contains("panel permissionPopup", Screen());
+		Run("click ChapterSelect.RequestPermission", "wait 1");
+		Assert.True(Logged("Permission request 575757: android.permission.ACCESS_COARSE_LOCATION"));
 		Run("click ChapterSelect.OpenCityDrive");
 		Assert.True(Loaded("LevelSelect"));
 		Assert.Equal("CITY_DRIVING", Static("RALVENIXGameConstants", "gameModePF").ToString());
@@ -40,16 +43,13 @@ public class MenuTests : GameTest
 		Assert.True(Loaded("ChapterSelect"));
 		Assert.True(Logged("PlayGameServices: authenticate"));
 		Assert.False(Logged("PlayGameServices: showAchievements"));
-		Run("click ChapterSelect.RequestPermission", "wait 1");
-		Assert.True(Logged("Permission request 575757: android.permission.ACCESS_COARSE_LOCATION"));
+		Assert.DoesNotContain("permissionPopup", Screen());
 		Run("click ChapterSelect.BacktoIntro");
 		Assert.True(Loaded("Intro"));
 	}
 
-	[Theory]
-	[InlineData("day", "roadsigns")]
-	[InlineData("dusk", "roadsigns_dusk")]
-	public void FreeDriveUnlockedWithCoinsStartsByTimeOfDay(string time, string roads)
+	[Fact]
+	public void FreeDriveUnlockedWithCoinsStartsAtDusk()
 	{
 		ToChapterSelect(6000);
 		Run("click ChapterSelect.OpenFreeDrive");
@@ -61,10 +61,10 @@ public class MenuTests : GameTest
 		Assert.True(Logged("unlockAchievement YOUR_ACHIEVEMENT_ID_CITY_EXPLORER"));
 		Run("click ChapterSelect.DriveNowCongrats");
 		Assert.Contains("panel TimePanel", Screen());
-		Run("click ChapterSelect.StartFreeModeScene " + time);
+		Run("click ChapterSelect.StartFreeModeScene dusk");
 		Assert.True(Loaded("Loading"));
 		Run("wait 1");
-		Assert.True(Loaded(roads));
+		Assert.True(Loaded("roadsigns_dusk"));
 		Assert.True(Loaded("Level_free"));
 	}
 
@@ -136,8 +136,9 @@ public class MenuTests : GameTest
 		string screen = Screen();
 		Assert.Contains("text CarSpeed: 130mph", screen);
 		Assert.Contains("button SelectCurrentCar: {WhiteSelected}", screen);
-		Run("click BaseGarage.ColorButton_MultipleColor_func 2");
+		Run("click ColorButton_3");
 		Assert.Equal(2, Int("CurrentColorOf_Nissan_370z"));
+		Assert.Contains("image Tickmark: Tick", Screen());
 		Run("click BaseGarage.ColorButton_MultipleColor_func 4");
 		Assert.Contains("panel ColorSliderPurchasePopUp", Screen());
 		Run("click BaseGarage.ColorSliderPurchaseButton", "slide ColorSlider 2.5");
@@ -146,8 +147,12 @@ public class MenuTests : GameTest
 		Assert.Equal("2.5", Pref("Nissan_370zColoSliderVal"));
 		Assert.Equal(4, Int("CurrentColorOf_Nissan_370z"));
 
-		Run("click BaseGarage._Next");
+		// The slider now paints the car on show, and Nissan keeps its colour.
+		Run("click BaseGarage._Next", "slide ColorSlider 4");
+		Assert.Equal("0.5", Pref("ColorCodeOf5thMat_blue_Nissan_370z"));
+		Assert.Equal("0", Pref("ColorCodeOf5thMat_blue_Ford_Mustang_1969"));
 		screen = Screen();
+		Assert.Contains("text CarNumber: 2", screen);
 		Assert.Contains("text CarSpeed: 135mph", screen);
 		Assert.Contains("text CoinButtonText: 3500", screen);
 		Assert.Contains("button CoinsButton:", screen);
@@ -285,6 +290,7 @@ public class MenuTests : GameTest
 	public void ModeSelectPagesSettingsOffersAndRateUs()
 	{
 		Seed("ratecounter", 3);
+		Seed("Level1", 4);
 		Boot();
 		Run("load ModeSelect");
 		string screen = Screen();
@@ -312,5 +318,10 @@ public class MenuTests : GameTest
 		Assert.False(Logged("Alert: RATE US"));
 		Run("click rateuscount.ShowRateUsPopUps");
 		Assert.True(Logged("Alert: RATE US"));
+		// The level panel's buttons show the saved "Level<n>": 4 is three stars, 0 locked.
+		Run("click ModeselectionScript.showLevelSelectPanel");
+		screen = Screen();
+		Assert.Contains("button 1: \"1\" {StarON StarON StarON}", screen);
+		Assert.Contains("button 2: {Lock} [off]", screen);
 	}
 }

@@ -101,16 +101,31 @@ public class RoadRuleTests : GameTest
 		Assert.Contains("damageText: 1/3", Screen());
 	}
 
+	// The combo bought in the store (billing lets this one purchase through) exempts from the one-way penalty.
 	[Fact]
-	public void ComboExemptsFromTheOneWayPenalty()
+	public void ComboBoughtInTheStoreExemptsFromTheOneWayPenalty()
 	{
-		Seed("ComboPurchased", 1);
-		Drive();
-		Run("enter OneWay");
+		ToChapterSelect(500);
+		SetStatic("Prime31.IAP", "succeedNextPurchase", true);
+		Run("online", "click ChapterSelect.Garage", "click BaseGarage.OpenStore", "click Store.IAP_Combo");
+		Assert.Equal(1, Int("ComboPurchased"));
+		Run("click Store.BackButton", "click BaseGarage.BackToChapterSelectButton", "click ChapterSelect.OpenCityDrive",
+			"click LevelSelect.StartLevel Level_1_1", "wait 3.5", "touch", "enter OneWay");
 		Assert.Equal(500, Coins);
 		Assert.DoesNotContain("RewardPenaltyPanel", Screen());
 		// The penalty's crash immunity is not granted either.
 		Run("hit Obstacle1");
 		Assert.Contains("damageText: 2/3", Screen());
+	}
+
+	// The wrong-side sign reads the way the car has turned: a car steered left passes, one steered right is warned.
+	[Fact]
+	public void WrongSideSignPassesACarTurnedLeftAndWarnsOneTurnedRight()
+	{
+		Drive();
+		Run("speed 10", "drag -40 0", "wait 1", "enter WrongSide");
+		Assert.DoesNotContain("wrong side", Screen());
+		Run("drag 40 0", "drag 40 0", "wait 1", "enter WrongSide");
+		Assert.Contains("NotificationText: You are driving on the wrong side of the road!", Screen());
 	}
 }

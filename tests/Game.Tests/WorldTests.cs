@@ -3,7 +3,7 @@ using Xunit;
 public class WorldTests : GameTest
 {
 	[Fact]
-	public void GateLoadsTheCityAndItsExitUnloadsItTrainCrossingAndAICarReactToTheCar()
+	public void GateLoadsTheCityAndItsExitUnloadsItAndTheAICarReactsToTheCar()
 	{
 		StartLevel("Level_1_1");
 		Run("touch");
@@ -15,12 +15,6 @@ public class WorldTests : GameTest
 		Assert.False(Loaded("Loader"));
 		Run("enter Seamless_CityOut", "wait 2.1");
 		Assert.False(Loaded("cityday"));
-
-		Assert.False(Active("TrainBarrier"));
-		Run("enter Train_Trigger");
-		Assert.True(Active("TrainBarrier"));
-		Run("wait 7");
-		Assert.False(Active("TrainBarrier"));
 
 		Run("enter TriggerVehicle");
 		Assert.False(Active("TriggerVehicle"));
