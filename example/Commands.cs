@@ -177,8 +177,10 @@ public static class Commands
 		string[] parts = arg.Split(' ');
 		if (parts.Length != 2)
 			return "drag: DX DY";
-		Input.Drag(new Vector3(Number(parts[0]), Number(parts[1]), 0f), 10);
-		Engine.Run(12 * Engine.FrameTime);
+		const int moves = 10;
+		Input.Drag(new Vector3(Number(parts[0]), Number(parts[1]), 0f), moves);
+		// The press, the moves, then the release.
+		Engine.Run((moves + 2) * Engine.FrameTime);
 		return "";
 	}
 
