@@ -62,8 +62,9 @@ public class DynamicAlsoPlay : MonoBehaviour {
 
 			// A failed image download keeps the slot's existing texture, but its click URL and
 			// campaign are still replaced.
-			if (imgLink01.error == null && imgLink01.texture != null) {
-				alsoPlayImg01.texture = imgLink01.texture;
+			Texture2D img01 = imgLink01.error == null ? imgLink01.texture : null;
+			if (img01 != null) {
+				alsoPlayImg01.texture = img01;
 			}
 			
 			clickURL01 = promoNo_1["click_url"].ToString();				
@@ -74,8 +75,9 @@ public class DynamicAlsoPlay : MonoBehaviour {
 			imgLink02 = new WWW(promoNo_2["image_url"].ToString());
 			yield return imgLink02;
 
-			if (imgLink02.error == null && imgLink02.texture != null) {
-				alsoPlayImg02.texture = imgLink02.texture;
+			Texture2D img02 = imgLink02.error == null ? imgLink02.texture : null;
+			if (img02 != null) {
+				alsoPlayImg02.texture = img02;
 			}
 
 			clickURL02 = promoNo_2["click_url"].ToString();				
@@ -86,8 +88,9 @@ public class DynamicAlsoPlay : MonoBehaviour {
 			imgLink03 = new WWW(promoNo_3["image_url"].ToString());
 			yield return imgLink03;
 			
-			if (imgLink03.error == null && imgLink03.texture != null) {
-				alsoPlayImg03.texture = imgLink03.texture;
+			Texture2D img03 = imgLink03.error == null ? imgLink03.texture : null;
+			if (img03 != null) {
+				alsoPlayImg03.texture = img03;
 			}
 
 			clickURL03 = promoNo_3["click_url"].ToString();				
@@ -100,6 +103,7 @@ public class DynamicAlsoPlay : MonoBehaviour {
 		} else {
 			Debug.Log("Error! Error!");
 		}
+		req.Dispose();
 				
 	}
 	

@@ -65,8 +65,10 @@ public class LoadDynamicData : MonoBehaviour {
 		} else {
 			Debug.Log ("ERROR: " + rootwww.error);
 		}
+		rootwww.Dispose ();
 		
-		root_values = JSON.Parse (rootjsonstring);
+		if (rootjsonstring != null)
+			root_values = JSON.Parse (rootjsonstring);
 		
 		string url_City_Driving = RALVENIXGameConstants.CityDrivingDynamicLevelDataURL;
 		string url_Challenge = RALVENIXGameConstants.ChallengeDynamicLevelDataURL;
@@ -85,6 +87,7 @@ public class LoadDynamicData : MonoBehaviour {
 			TextAsset txt = (TextAsset)Resources.Load ("City_Driving_Level_Data_PF_3D_v_1_0", typeof(TextAsset));
 			json_City_Driving_string = txt.text;
 		}
+		www_CD.Dispose ();
 		
 		yield return www_C;
 		if (www_C.error == null) {
@@ -95,6 +98,7 @@ public class LoadDynamicData : MonoBehaviour {
 			TextAsset txt = (TextAsset)Resources.Load ("Challenge_Level_Data_PF_3D_v_1_0", typeof(TextAsset));
 			json_Challenge_string = txt.text;
 		}
+		www_C.Dispose ();
 		
 		populateValues();
 

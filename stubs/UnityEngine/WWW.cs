@@ -6,7 +6,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 
@@ -55,6 +55,12 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return true; } }
+
+		// Lets go of the downloaded bytes.
+		public void Dispose()
+		{
+			bytes = new byte[0];
+		}
 
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
