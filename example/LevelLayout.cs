@@ -53,6 +53,9 @@ public static class LevelLayout
 		manager.currentDrive = GameManager.allDrives.LEFT_HAND;
 		manager.arrow = new GameObject("Arrow").transform;
 		manager.map = new GameObject("Map");
+		// The rain GameManager hangs on the car.
+		manager.isRaining = true;
+		new GameObject("Rain");
 
 		// The parking spots in the order they must be cleared; a minimum-speed level first has a checkpoint.
 		// Every spot after the first is switched on when the one before it is cleared.
@@ -60,6 +63,9 @@ public static class LevelLayout
 		spot1.message = "Well parked! Now drive to the next spot.";
 		MainParker spot2 = Spot("Spot2", 4, false, 30f, 90f);
 		spot2.gameObject.SetActive(false);
+		// Spot 2 is parked in reverse: the compass turns to its reference point.
+		spot2.showReversePointer = true;
+		spot2.refrence_for_compass = At("Spot2_Reference", spot2.transform, 30f, 95f);
 		if (minimumSpeed) {
 			MainParker checkpoint = Spot("Checkpoint1", 1, true, 0f, 30f);
 			checkpoint.gameObject.AddComponent<PlayAnim>().isCheckpoint = true;
@@ -79,7 +85,7 @@ public static class LevelLayout
 		foreach (string zone in new string[] { "CameraZone_Low", "CameraZone_High" })
 			Trigger<Tag>(zone, null).cam = cameras;
 
-		Placeholders.Add<Compass>("Compass");
+		manager.pointercompass = Placeholders.Add<Compass>("Compass").gameObject;
 
 		if (timeTrial) {
 			TimeTrail trial = Placeholders.Add<TimeTrail>("TimeTrail");

@@ -241,6 +241,7 @@ public static class LevelScenes
 		Placeholders.Fill(LevelLayout.Trigger<CityGate>("CityGate_Exit", gate.transform)).isTrigger = true;
 
 		LevelLayout.Trigger<SeamlessLevelManager>("Seamless_CityIn", null).createCity = true;
+		LevelLayout.Trigger<SeamlessLevelManager>("Seamless_CityIn (1)", null).createCity = true;
 	}
 
 	// The city beyond the gate; its own manager unloads it again once the car drives back out.

@@ -36,6 +36,7 @@ public class Blinkers : MonoBehaviour {
 			otherBlinker.blinkerOn = false;
 			blinkerOn = false;
 		
+			CancelInvoke ("StopBlinker");
 			Invoke ("StopBlinker",7);
 
 			if(myType == BlinkerType.Right)
@@ -70,6 +71,7 @@ public class Blinkers : MonoBehaviour {
 	}
 	public void StopBlinker()
 	{
+		CancelInvoke ("StopBlinker");
 		VehicleControl c = GameManager.gameManager.myCar.GetComponent<VehicleControl>();
 		transform.GetChild (0).gameObject.SetActive (false);
 	 	Cars car = GameManager.gameManager.myCar.GetComponent<Cars>();

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Turns to point at the current parking spot, read again each time the compass is enabled.
-/// GameManager sends EnablePointer to the object in allCars[carCounter] to point it at a spot's
-/// reference instead, so a Compass placed there receives it.
+/// GameManager sends EnablePointer to its pointercompass (with manualSelect, to the object in
+/// allCars[carCounter]) to point it at a spot's reference instead, so a Compass placed there receives it.
 /// </summary>
 public class Compass : MonoBehaviour
 {

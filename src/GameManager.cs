@@ -307,10 +307,6 @@ public class GameManager : MonoBehaviour
         {
             GameConstants.constants.currentScene = GameConstants.Scenes.LEVEL_SELECT;
         }
-        if (isRaining)
-        {
-            GameObject.Find("Rain").transform.parent = myCar.transform;
-        }
     }
 
     // Use this for initialization
@@ -425,6 +421,11 @@ public class GameManager : MonoBehaviour
         if (myCar != null)
         {
             maxDamage = myCar.GetComponent<Cars>().health;
+        }
+        // The rain follows the car, which exists only from here on.
+        if (isRaining && myCar != null)
+        {
+            GameObject.Find("Rain").transform.parent = myCar.transform;
         }
         print("Max damage " + maxDamage);
 
@@ -1477,7 +1478,7 @@ public class GameManager : MonoBehaviour
         Debug.Log("it came to display");
         if (!manualSelect)
         {
-            tempObject.SendMessage("EnablePointer", obj);
+            pointercompass.SendMessage("EnablePointer", obj);
         }
         else
         {

@@ -197,7 +197,7 @@ public class InGameHUD : MonoBehaviour
             Manual_off.SetActive(true);
         }
 
-        if (GameManager.gameManager != null)
+        if (GameManager.gameManager != null && UIManager.ui != null)
         {
             UIManager.ui.UpdateDrive();
         }

@@ -27,7 +27,7 @@ public class MinSpeedLimit : MonoBehaviour
 		}
 				
 
-				car = GameManager.gameManager.myCar;
+				car = GameManager.gameManager != null ? GameManager.gameManager.myCar : null;
 		}
 	
 		// Update is called once per frame
@@ -44,7 +44,9 @@ public class MinSpeedLimit : MonoBehaviour
 		void OnTriggerStay (Collider col)
 		{
 				if (col.gameObject.tag == "Car") {
-						speedLimit = GameManager.gameManager.minSpeedLimit;
+						if (GameManager.gameManager != null) {
+								speedLimit = GameManager.gameManager.minSpeedLimit;
+						}
 						// If the car was not known yet, the first frame only finds it and does not
 						// check.
 						if (car == null) {
@@ -61,7 +63,9 @@ public class MinSpeedLimit : MonoBehaviour
 								// Costs a life instead of coins; at zero lives, with revive off,
 								// the game is lost.
 								GameManager.gameManager.currentDamage --;
-				UIManager.ui.ShowRewardPenaltyNotification(0,reason);
+				if (UIManager.ui != null) {
+					UIManager.ui.ShowRewardPenaltyNotification(0,reason);
+				}
 								GameManager.gameManager.ignoredRule = true;
 				GameConstants.signaldemage ++;
 								GameManager.gameManager.notificationTime = 5;

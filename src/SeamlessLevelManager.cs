@@ -7,13 +7,15 @@ public class SeamlessLevelManager : MonoBehaviour {
 	public bool destroyCity;
 	public bool destroyRoadSigns;
 	public bool isFade =false;
+	// The tunnel load under way, so managers starting before it has finished do not load it again.
+	static AsyncOperation tunnelLoad;
 
 	// Use this for initialization
 	void Start ()
 	{
 		// Loads the tunnel scene only once, even when several managers start.
-		if (GameObject.Find ("HS_Tunnel_Part") == null) {
-			Application.LoadLevelAdditiveAsync ("HS_TunnelPart");
+		if (GameObject.Find ("HS_Tunnel_Part") == null && (tunnelLoad == null || tunnelLoad.isDone)) {
+			tunnelLoad = Application.LoadLevelAdditiveAsync ("HS_TunnelPart");
 		}
 	}
 	

@@ -38,7 +38,7 @@ public class SpeedLimits : MonoBehaviour
 		}
 
 		// Can be null here if the car is not spawned yet; OnTriggerStay then looks it up.
-		car = GameManager.gameManager.myCar;
+		car = GameManager.gameManager != null ? GameManager.gameManager.myCar : null;
 
 	}
 

@@ -22,9 +22,8 @@ public class Tag : MonoBehaviour
         this.cam.target = base.transform;
         base.StartCoroutine(this.LerpHeight(this.cam.height, 10f));
         float speed = 1f;
-        // Compares distances from the origin, not the distance between the two points, so the loop
-        // can end while the two are still apart.
-        while (Mathf.Abs(base.transform.position.magnitude - to.position.magnitude) >= 0.25f)
+        // Runs until this transform is within 0.25 units of the target.
+        while ((base.transform.position - to.position).magnitude >= 0.25f)
         {
             base.transform.position = Vector3.Lerp(base.transform.position, to.position, speed * Time.deltaTime);
             base.transform.rotation = Quaternion.Lerp(base.transform.rotation, to.rotation, speed * Time.deltaTime);

@@ -24,7 +24,7 @@ public class TimeTrail : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.R))
         {
-            carchanging(carCounter++);
+            carchanging((carCounter + 1) % cars.Length);
         }
        
         {

@@ -24,6 +24,8 @@ public class LevelTests : GameTest
 		Assert.True(Loaded("HUD"));
 		Assert.Contains("damageText: 3/3", screen);
 		Assert.DoesNotContain("speedText", screen);
+		// The level's rain is hung on the car once it is spawned.
+		Assert.False(Logged("NullReferenceException"));
 		Run("touch", "speed 12", "frame");
 		Assert.Contains("speedText: 12", Screen());
 	}
@@ -152,9 +154,10 @@ public class LevelTests : GameTest
 		Assert.Contains("REACH THE PARKING SPOT IN 60 SECONDS!", StartLevel("Level_2_15", ConfigUrl));
 		Run("touch", "wait 10.5");
 		Assert.Contains("timer: 50", Screen());
-		// R re-runs the car change, which restarts the clock.
+		// R switches to the next car, which restarts the clock.
 		Run("key R", "frame");
 		Assert.Contains("timer: 60", Screen());
+		Assert.Contains("multiCarText: 2/2", Screen());
 		Run("online", "wait 60.5");
 		Assert.Contains("REVIVE?", Screen());
 		Run("wait 3.5");

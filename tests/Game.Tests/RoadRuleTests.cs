@@ -24,8 +24,10 @@ public class RoadRuleTests : GameTest
 		Run("enter OneWay");
 		Assert.Equal(580, Coins);
 		Assert.Contains("RewardPenaltyReasonText: Entry restricted on this road!", Screen());
-		// Coming from the south with the left blinker on and leaving west is a correct left turn.
-		Run("enter Turn_South", "enter BlinkerReward", "click LeftBlinker", "stay BlinkerReward", "enter Turn_West");
+		// Coming from the south with the left blinker on and leaving west is a correct left turn. A blinker
+		// switched off and on again runs its full 7 seconds from the second start.
+		Run("click LeftBlinker", "wait 3", "click LeftBlinker", "click LeftBlinker", "wait 5");
+		Run("enter Turn_South", "enter BlinkerReward", "stay BlinkerReward", "enter Turn_West");
 		Assert.Equal(680, Coins);
 		Assert.Contains("RewardPenaltyReasonText: Blinkers used correctly!", Screen());
 		Run("enter TrafficLight_Detector", "enter TrafficLight");

@@ -6,6 +6,8 @@ public class WorldTests : GameTest
 	public void GateLoadsTheCityAndItsExitUnloadsItAndTheAICarReactsToTheCar()
 	{
 		StartLevel("Level_1_1");
+		// Two managers start together in the road-signs world; the tunnel is loaded once.
+		Assert.Single(Screen().Split('\n')[0].Split(' '), "HS_TunnelPart");
 		Run("touch");
 		Run("enter CityGate", "wait 0.5");
 		Assert.True(Loaded("Loader"));
