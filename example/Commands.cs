@@ -274,6 +274,10 @@ public static class Commands
 				sb.Append(" {" + string.Join(" ", sprites) + "}");
 			if (!button.interactable)
 				sb.Append(" [off]");
+			// The level buttons' glow animation.
+			Animator anim = go.GetComponent<Animator>();
+			if (anim != null && anim.GetCurrentAnimatorStateInfo(0).nameHash == Animator.StringToHash("pingpong"))
+				sb.Append(" [glowing]");
 			sb.Append('\n');
 			return;
 		}

@@ -157,12 +157,11 @@ public static class MenuScenes
 		tick.sprite = Placeholders.BlankSprite("Tick");
 		TickmarkScript tickmark = tick.gameObject.AddComponent<TickmarkScript>();
 		tick.gameObject.SetActive(false);
-		// Each palette button paints its colour and shows the tick (switched on first: a coroutine needs an active object).
+		// Each palette button paints its colour and shows the tick.
 		for (int i = 0; i < palettes.allPalettes.Length; i++) {
 			int colour = i;
 			Button button = palettes.allPalettes[i].GetComponent<Button>();
 			button.onClick.AddListener(() => garage.ColorButton_MultipleColor_func(colour));
-			button.onClick.AddListener(() => tick.gameObject.SetActive(true));
 			button.onClick.AddListener(tickmark.showTickMark);
 		}
 

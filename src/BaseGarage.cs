@@ -52,14 +52,16 @@ public class BaseGarage : MonoBehaviour
 	void Start ()
 	{
 		coinBalance.text = ScoreManager.GetCoinBalance ().ToString ();
+		// Last_Current_Index is a place in the garage order, which LocalGarageOrder takes once filled.
+		List<_CarProperties> garageOrder = CarProperties._instance.Cars.OrderBy (x => x._CarNumbInGarage).ToList ();
 		if (PlayerPrefs.HasKey ("CurrentCar") && !RALVENIXGameConstants.CarUnlockBlip) {
-			for (int i = 0; i < CarProperties._instance.Cars.Length; i++) {
-				if (PlayerPrefs.GetString ("CurrentCar") == CarProperties._instance.Cars [i]._CarName) {
+			for (int i = 0; i < garageOrder.Count; i++) {
+				if (PlayerPrefs.GetString ("CurrentCar") == garageOrder [i]._CarName) {
 					RALVENIXGameConstants.Last_Current_Index = i;
 				}
 			}
 		} else if(PlayerPrefs.HasKey ("CurrentCar") && RALVENIXGameConstants.CarUnlockBlip){
-			RALVENIXGameConstants.Last_Current_Index = RALVENIXGameConstants.CarUnlockPopUpNumber;
+			RALVENIXGameConstants.Last_Current_Index = garageOrder.IndexOf (CarProperties._instance.Cars [RALVENIXGameConstants.CarUnlockPopUpNumber]);
 			RALVENIXGameConstants.CarUnlockBlip = false;
 		} else {
 			RALVENIXGameConstants.Last_Current_Index = 0;
@@ -517,7 +519,7 @@ public class BaseGarage : MonoBehaviour
 	public void SelectCar ()
 	{
 		SelectCurrentCar.GetComponentInChildren<Text> ().text = "SELECTED";
-		PlayerPrefs.SetString ("CurrentCar", CarProperties._instance.Cars [RALVENIXGameConstants.Last_Current_Index]._CarName);
+		PlayerPrefs.SetString ("CurrentCar", LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._CarName);
 		PlayerPrefs.Save ();
 		GAHelper.LogEvent ("Select Car " + RALVENIXGameConstants.Last_Current_Index.ToString (), "Tapped");
 	}
@@ -625,7 +627,7 @@ public class BaseGarage : MonoBehaviour
 	{
 
 
-		SliderVal = ColorFromSlider;
+		ColorFromSlider = SliderVal;
 
 		if (GameObject.FindObjectOfType<Cars> () != null) {
 			GameObject.FindObjectOfType<Cars> ().myMaterials [4].color = SliderVal;

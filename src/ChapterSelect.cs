@@ -162,7 +162,7 @@ public class ChapterSelect : MonoBehaviour
 
 		tmp = Resources.Load (name) as Texture2D;
 
-		Sprite mySprite = Sprite.Create(tmp, new Rect(0f,0f,(float)tmp.width, (float)tmp.height), new Vector2((float)(tmp.width/2), (float)(tmp.height/2)), 100);
+		Sprite mySprite = Sprite.Create(tmp, new Rect(0f,0f,(float)tmp.width, (float)tmp.height), new Vector2(0.5f, 0.5f), 100);
 
 		return mySprite;
 

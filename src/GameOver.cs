@@ -299,7 +299,7 @@ public class GameOver : MonoBehaviour
 	public void Replay ()
 	{
 		if (RALVENIXGameConstants.isPlayingFreeDrive) {
-			var index = UnityEngine.Random.Range (0, 1);
+			var index = UnityEngine.Random.Range (0, 2);
 			if (index == 0) {		
 				SceneManager.LoadScene ("roadsigns");
 			} else {
@@ -379,7 +379,7 @@ public class GameOver : MonoBehaviour
 	Sprite GetSpriteFromResources (string name)
 	{
 		var tex = Resources.Load (name) as Texture2D;
-		var sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (tex.width / 2, tex.height / 2), 100);
+		var sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f), 100);
 		return sprite;
 	}
 

@@ -82,6 +82,7 @@ public class Intro : MonoBehaviour {
 
 	public void ExitGameNo()
 	{
+		RALVENIXGameConstants.isExitGamePopupActive = false;
 		exitGamePanel.SetActive(false);
 		if (DeviceSize.isPhone ()) {
 			MoPub.showBanner (RALVENIXGameConstants.mopubBannerPhoneID, false);

@@ -86,8 +86,8 @@ public class LoadingTips : MonoBehaviour {
 	private Sprite GetSpriteFromResources(string name)
 	{
 		Texture2D myTexture = Resources.Load (name) as Texture2D;
-		// Pivot is given in pixels at the texture centre, with 100 pixels per unit.
-		Sprite mySprite = Sprite.Create(myTexture, new Rect(0.0f, 0.0f, myTexture.width, myTexture.height), new Vector2(myTexture.width/2, myTexture.height/2), 100.0f);
+		// Pivot at the texture centre (0..1 of its size), with 100 pixels per unit.
+		Sprite mySprite = Sprite.Create(myTexture, new Rect(0.0f, 0.0f, myTexture.width, myTexture.height), new Vector2(0.5f, 0.5f), 100.0f);
 		return mySprite;
 	}
 }

@@ -300,8 +300,8 @@ public class ModeselectionScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The arrows are hidden while the level panel covers the pages; backButton restores the right
-    /// one.
+    /// The arrows are hidden while the level panel covers the pages; backButton restores those the
+    /// current page has.
     /// </summary>
     public void showLevelSelectPanel()
     {
@@ -315,8 +315,8 @@ public class ModeselectionScript : MonoBehaviour
     public void backButton()
     {
         MainMenu.FreeModeDownload = false;
-        this.leftButton.gameObject.SetActive(false);
-        this.rightButton.gameObject.SetActive(true);
+        this.leftButton.gameObject.SetActive(this.counter > 0);
+        this.rightButton.gameObject.SetActive(this.counter < this.pagePos.Length - 1);
         this.LevelSelectPanel.SetActive(false);
     }
 

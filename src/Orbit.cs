@@ -31,10 +31,11 @@ public class Orbit : MonoBehaviour
 		
 		void LateUpdate ()
 		{
-		// Until a "Car"-tagged object exists this frame does nothing; if none exists the lookup
-		// throws.
+		// Until a "Car"-tagged object exists this frame does nothing.
 		if (player == null) {
-			player = GameObject.FindGameObjectWithTag ("Car").transform;
+			GameObject car = GameObject.FindGameObjectWithTag ("Car");
+			if (car != null)
+				player = car.transform;
 			return;
 		}
 				if (Input.GetMouseButton (0)) { //camera rotate

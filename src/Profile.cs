@@ -28,7 +28,7 @@ public class Profile : MonoBehaviour {
 	}
 	public void UpdateDistance(int value)
 	{
-		DistanceTravelled += (int)timeSinceGameStarted;
+		DistanceTravelled += value;
 		timeSinceGameStarted = 0;
 	}
 

@@ -149,8 +149,8 @@ public class RALVENIXBackButtonHelper : MonoBehaviour
             {
                  
 
-                // These popups are dismissed, and the same press then still leaves the Garage
-                // below.
+                // These popups are dismissed, and that is all this press does; the next one leaves
+                // the Garage.
                 if (BaseGarage._inst.CarLockedPopUp.activeInHierarchy || BaseGarage._inst.NotEnoughCoinsSlider.activeInHierarchy)
                 {
                     
@@ -161,7 +161,7 @@ public class RALVENIXBackButtonHelper : MonoBehaviour
                 // Game mode decides the return scene before the GarageFrom flags are looked at, so
                 // the flag branches below run only when the mode is neither CHALLENGE nor
                 // FREE_DRIVE.
-                if (RALVENIXGameConstants.gameModePF == GameModePF.CHALLENGE)
+                else if (RALVENIXGameConstants.gameModePF == GameModePF.CHALLENGE)
                 {
                     RALVENIXGameConstants.GarageFromLevelSelect = false;
                     RALVENIXGameConstants.gameState = GameStates.LEVEL_SELECT;

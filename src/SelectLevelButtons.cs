@@ -81,9 +81,10 @@ public class SelectLevelButtons : MonoBehaviour {
 		
 
 		
-		// OnEnable can run before Start, so the animator is fetched here as well; myButtonNumber
-		// is still 1 at that point.
+		// OnEnable can run before Start, so the animator and the button's number are fetched here
+		// as well.
 		_anim = GetComponent<Animator> ();
+		myButtonNumber = System.Convert.ToInt16(this.gameObject.name);
 		if(PlayerPrefs.GetInt ("Level" + myButtonNumber) == 1){ // glow button
 			_anim.Play("pingpong");
 		}

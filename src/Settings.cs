@@ -56,8 +56,8 @@ public class Settings : MonoBehaviour
 		}
 
 		// Invoke counts scaled time, so this 0.7 s delay only elapses while Time.timeScale is
-		// above zero. ShowControlsPanel cancels any pending call, so an earlier tap makes this one
-		// a no-op.
+		// above zero. ShowControlsPanel, ShowTutorials and the instructor select cancel any pending
+		// call, so an earlier tap makes this one a no-op.
 		Invoke ("ShowControlsPanel", 0.7f);
 		// A non-null GameManager means the screen was opened in-game. Otherwise it was opened from
 		// a menu named by GameConstants.fromScreen.
@@ -286,6 +286,7 @@ public class Settings : MonoBehaviour
 	//shows the tuorials
 	public void ShowTutorials()
 	{
+		CancelInvoke("ShowControlsPanel");
 		isShowingSharePanel = false;
 		ShowInstructorSelect (false);
 		if (GameManager.gameManager != null) {
@@ -339,14 +340,14 @@ public class Settings : MonoBehaviour
 	//mute button sprite changes
 	public void ShowAudioPanel()
 	{
-		// This toggles between full volume and mute and persists the choice as 1 or 0.
+		// This toggles between full volume and mute and persists the choice as the volume, 1 or 0.
 		if (AudioListener.volume == 0)
 		{
 			//unmute
 			AudioListener.volume = 1;
 			audioButton.image.sprite = audioOnButton;
 			GAHelper.LogEvent("Sound ON", "Tapped");
-			PlayerPrefs.SetInt ("Volume", 1);
+			PlayerPrefs.SetFloat ("Volume", 1);
 			PlayerPrefs.Save ();
 		}
 		else
@@ -355,7 +356,7 @@ public class Settings : MonoBehaviour
 			AudioListener.volume = 0;
 			audioButton.image.sprite = audioMuteButton;
 			GAHelper.LogEvent("Sound OFF", "Tapped");
-			PlayerPrefs.SetInt ("Volume", 0);
+			PlayerPrefs.SetFloat ("Volume", 0);
 			PlayerPrefs.Save ();
 		}
 	}
@@ -387,6 +388,7 @@ public class Settings : MonoBehaviour
 	public void ShowInstructorSelect(bool show)
 	{
 		if (show) {
+			CancelInvoke("ShowControlsPanel");
 			tutorialsPanel.SetActive(false);
 			controlsPanel.SetActive(false);
 			selectInstructorPanel.SetActive(true);

@@ -12,7 +12,9 @@ public class TickmarkScript : MonoBehaviour
     /// </summary>
     public void showTickMark()
     {
-        // Started by name so that StopCoroutine("show") can cancel it.
+        // The tick hides itself after showing, and a coroutine needs an active object, so it is
+        // switched on first. Started by name so that StopCoroutine("show") can cancel it.
+        base.gameObject.SetActive(true);
         base.StartCoroutine("show");
     }
 

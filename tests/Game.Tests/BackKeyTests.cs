@@ -90,7 +90,10 @@ public class BackKeyTests : GameTest
 		ToChapterSelect(0);
 		Run("click ChapterSelect.OpenChallenge", "click LevelSelect.GarageBtn", "click BaseGarage._Next", "click BaseGarage.CoinPurchaseButton");
 		Assert.Contains("panel CarLockedPopUp", Screen());
-		// The same press closes the popup and leaves the garage.
+		// One press closes the popup, the next leaves the garage.
+		Run("key Escape");
+		Assert.DoesNotContain("CarLockedPopUp", Screen());
+		Assert.True(Loaded("Garage"));
 		Run("key Escape");
 		Assert.True(Loaded("LevelSelect_Challenge"));
 		Run("key Escape", "click ChapterSelect.Garage", "click BaseGarage.OpenStore");

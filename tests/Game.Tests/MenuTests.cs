@@ -139,6 +139,11 @@ public class MenuTests : GameTest
 		Run("click ColorButton_3");
 		Assert.Equal(2, Int("CurrentColorOf_Nissan_370z"));
 		Assert.Contains("image Tickmark: Tick", Screen());
+		// The tick hides after two seconds and shows again for the next colour.
+		Run("wait 2.5");
+		Assert.DoesNotContain("Tickmark", Screen());
+		Run("click ColorButton_3");
+		Assert.Contains("image Tickmark: Tick", Screen());
 		Run("click BaseGarage.ColorButton_MultipleColor_func 4");
 		Assert.Contains("panel ColorSliderPurchasePopUp", Screen());
 		Run("click BaseGarage.ColorSliderPurchaseButton", "slide ColorSlider 2.5");
@@ -290,7 +295,8 @@ public class MenuTests : GameTest
 	public void ModeSelectPagesSettingsOffersAndRateUs()
 	{
 		Seed("ratecounter", 3);
-		Seed("Level1", 4);
+		Seed("Level1", 1);
+		Seed("Level2", 4);
 		Boot();
 		Run("load ModeSelect");
 		string screen = Screen();
@@ -318,10 +324,11 @@ public class MenuTests : GameTest
 		Assert.False(Logged("Alert: RATE US"));
 		Run("click rateuscount.ShowRateUsPopUps");
 		Assert.True(Logged("Alert: RATE US"));
-		// The level panel's buttons show the saved "Level<n>": 4 is three stars, 0 locked.
+		// The level panel's buttons show the saved "Level<n>": 1 is open and glowing, 4 three stars, 0 locked.
 		Run("click ModeselectionScript.showLevelSelectPanel");
 		screen = Screen();
-		Assert.Contains("button 1: \"1\" {StarON StarON StarON}", screen);
-		Assert.Contains("button 2: {Lock} [off]", screen);
+		Assert.Contains("button 1: \"1\" {StarOff StarOff StarOff} [glowing]", screen);
+		Assert.Contains("button 2: \"2\" {StarON StarON StarON}", screen);
+		Assert.Equal("button 3: {Lock} [off]", Line(screen, "button 3"));
 	}
 }
