@@ -708,8 +708,8 @@ public class BaseGarage : MonoBehaviour
 			ColorButtonParent.SetActive (false);
 			ColorSliderParent.SetActive (true);
 			RALVENIXGameConstants.IsColorPickerPurchased = true;
-			Color White = new Color (1,0,0,1);
-			SliderColorApplication (White);
+			Color Red = new Color (1,0,0,1);
+			SliderColorApplication (Red);
 			P31Prefs.setInt (RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance () - RALVENIXGameConstants.colorsliderunlock_coins);
 			PlayerPrefs.Save ();
 			RALVENIXGameConstants.TotalCreditsUsed = RALVENIXGameConstants.TotalCreditsUsed + RALVENIXGameConstants.colorsliderunlock_coins;

@@ -410,11 +410,11 @@ public class GameManager : MonoBehaviour
             // The car prefab is loaded by the saved name from Resources/CarsPrefab. It is placed
             // on the first slot of the car container and lifted 0.55 units. A saved name with no
             // matching prefab makes Instantiate fail.
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("CarsPrefab/" + PlayerPrefs.GetString("CurrentCar")), carsContainer.allCars[0].transform.position, carsContainer.allCars[0].transform.rotation);
-            gameObject.transform.parent = carsContainer.gameObject.transform;
-            gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 0.55f, gameObject.transform.position.z);
-            gameObject.SetActive(true);
-            myCar = gameObject.GetComponent<VehicleControl>();
+            GameObject car = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("CarsPrefab/" + PlayerPrefs.GetString("CurrentCar")), carsContainer.allCars[0].transform.position, carsContainer.allCars[0].transform.rotation);
+            car.transform.parent = carsContainer.gameObject.transform;
+            car.transform.position = new Vector3(car.transform.position.x, car.transform.position.y + 0.55f, car.transform.position.z);
+            car.SetActive(true);
+            myCar = car.GetComponent<VehicleControl>();
             myCarRigidbody = myCar.GetComponent<Rigidbody>();
         }
         // Without a spawned or preset car, maxDamage keeps the Awake value of 4.
@@ -429,19 +429,12 @@ public class GameManager : MonoBehaviour
         }
         print("Max damage " + maxDamage);
 
-        GameObject gameObject2 = GameObject.Find("TrafficCarsContainer");
-        GameObject gameObject3 = GameObject.Find("trafficlights");
-        GameObject gameObject4 = GameObject.Find("Camera");
-        GameObject gameObject5 = GameObject.Find("iTSManager");
-        if (gameObject3 == null)
-        {
-            gameObject3 = GameObject.Find("trafficlights (1)");
-        }
-        if (gameObject2 != null)
+        GameObject trafficCars = GameObject.Find("TrafficCarsContainer");
+        if (trafficCars != null)
         {
             // The traffic container is moved into a new runtime scene named "traffic".
             Scene scene = SceneManager.CreateScene("traffic");
-            SceneManager.MoveGameObjectToScene(gameObject2, scene);
+            SceneManager.MoveGameObjectToScene(trafficCars, scene);
         }
         print(maxDamage + " health");
         comboPurchased = GameConstants.ComboPurchased;
@@ -463,15 +456,14 @@ public class GameManager : MonoBehaviour
             arrow.position = new Vector3(allParkings[0].transform.position.x, allParkings[0].transform.position.y + 5f, allParkings[0].transform.position.z);
         }
         GAHelper.LogEvent("Start Screen", "Tapped");
-        int @int = PlayerPrefs.GetInt("playcount", 0);
-        PlayerPrefs.SetInt("playcount", @int + 1);
+        int playCount = PlayerPrefs.GetInt("playcount", 0);
+        PlayerPrefs.SetInt("playcount", playCount + 1);
 
-        Dictionary<string, string> dictionary = new Dictionary<string, string>();
-        int num = PlayerPrefs.GetInt("Car");
+        Dictionary<string, string> startProperties = new Dictionary<string, string>();
         currentCarNumber = PlayerPrefs.GetInt("Car");
         if (myCar != null)
         {
-            dictionary.Add("Vehicle ", myCar.GetComponent<Cars>().carName);
+            startProperties.Add("Vehicle ", myCar.GetComponent<Cars>().carName);
         }
         // A Pause scene still loaded from before is unloaded, and time is set running again.
         if (GetLoadedSceneByName("Pause"))
@@ -675,11 +667,11 @@ public class GameManager : MonoBehaviour
                     {
                         if (isFreeMode)
                         {
-                            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                            dictionary.Add("stars collected ", GetCollectedStarsRange(GameConstants.collectedStars));
+                            Dictionary<string, string> collectedStarsProperties = new Dictionary<string, string>();
+                            collectedStarsProperties.Add("stars collected ", GetCollectedStarsRange(GameConstants.collectedStars));
 
-                            Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
-                            dictionary2.Add("Total Stars - Levels", GetCollectedStarsRange(starCollectedInFreeDrive));
+                            Dictionary<string, string> totalStarsProperties = new Dictionary<string, string>();
+                            totalStarsProperties.Add("Total Stars - Levels", GetCollectedStarsRange(starCollectedInFreeDrive));
 
                             if (SceneManager.GetActiveScene().name == "roadsigns")
                             {
@@ -720,9 +712,9 @@ public class GameManager : MonoBehaviour
                             UIManager.ui.ShowRevivePanel(false);
                             if (isFreeMode)
                             {
-                                Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
-                                dictionary3.Add("Properties", Convert.ToInt32(Time.timeSinceLevelLoad).ToString());
-                                dictionary3.Add("Total Stars - Levels", GetCollectedStarsRange(starCollectedInFreeDrive));
+                                Dictionary<string, string> freeDriveEndProperties = new Dictionary<string, string>();
+                                freeDriveEndProperties.Add("Properties", Convert.ToInt32(Time.timeSinceLevelLoad).ToString());
+                                freeDriveEndProperties.Add("Total Stars - Levels", GetCollectedStarsRange(starCollectedInFreeDrive));
                             }
                             levelEnd = true;
                             myCar.GetComponent<AudioSource>().enabled = false;
@@ -736,56 +728,56 @@ public class GameManager : MonoBehaviour
                             }
                             Profile.LoseCount += 1;
                             myCar.UpdateDistance();
-                            Dictionary<string, string> dictionary5 = new Dictionary<string, string>();
-                            dictionary5.Add("Vehicle ", FindObjectOfType<Cars>().carName.ToString());
+                            Dictionary<string, string> lossProperties = new Dictionary<string, string>();
+                            lossProperties.Add("Vehicle ", FindObjectOfType<Cars>().carName.ToString());
                             // The crash labels follow the remaining-health count: 2, 1 and 0 map
                             // to the first, second and third crash.
                             if (currentDamage == 2)
                             {
-                                dictionary5.Add("Trainer pop up", "Be Careful(1st Crash)");
+                                lossProperties.Add("Trainer pop up", "Be Careful(1st Crash)");
                             }
                             else if (currentDamage == 1)
                             {
-                                dictionary5.Add("Trainer pop up", "Warning (2nd Crash)");
+                                lossProperties.Add("Trainer pop up", "Warning (2nd Crash)");
                             }
                             else if (currentDamage == 0)
                             {
-                                dictionary5.Add("Trainer pop up", "(3rd Crash)");
+                                lossProperties.Add("Trainer pop up", "(3rd Crash)");
                             }
                             // Road, weather and free-drive modes report the combined signal and
                             // city damage as the loss reason. Other modes report time-out or
                             // damage.
                             if (GameConstants.constants.currentMode == GameConstants.Modes.City_test || GameConstants.constants.currentMode == GameConstants.Modes.Snow || GameConstants.constants.currentMode == GameConstants.Modes.Rain || isFreeMode || GameConstants.constants.currentMode == GameConstants.Modes.Road_Signs)
                             {
-                                dictionary5.Add("Reason to lose ", GameConstants.signaldemage.ToString() + "+" + GameConstants.citydamage.ToString());
+                                lossProperties.Add("Reason to lose ", GameConstants.signaldemage.ToString() + "+" + GameConstants.citydamage.ToString());
                             }
                             else if (timeRemaining <= 0 && hasTimer)
                             {
-                                dictionary5.Add("Reason to lose ", "Out of time");
+                                lossProperties.Add("Reason to lose ", "Out of time");
                             }
                             else
                             {
-                                dictionary5.Add("Reason to lose ", "Damage");
+                                lossProperties.Add("Reason to lose ", "Damage");
                             }
                             if (GameConstants.camCounter == 1)
                             {
-                                dictionary5.Add("Camera view ", "Dash view");
+                                lossProperties.Add("Camera view ", "Dash view");
                             }
                             else if (GameConstants.camCounter == 2)
                             {
-                                dictionary5.Add("Camera view ", "Bonnet view");
+                                lossProperties.Add("Camera view ", "Bonnet view");
                             }
                             else if (GameConstants.camCounter == 3)
                             {
-                                dictionary5.Add("Camera view ", "Third person view");
+                                lossProperties.Add("Camera view ", "Third person view");
                             }
                             else if (GameConstants.camCounter == 4)
                             {
-                                dictionary5.Add("Camera view ", "Reverse view");
+                                lossProperties.Add("Camera view ", "Reverse view");
                             }
                             else if (GameConstants.camCounter == 0)
                             {
-                                dictionary5.Add("Camera view ", "Third person view");
+                                lossProperties.Add("Camera view ", "Third person view");
                             }
                             // Switching to OTHER before loading GameOver stops this loss branch
                             // from running again on later frames.
@@ -853,22 +845,22 @@ public class GameManager : MonoBehaviour
                     {
                         RALVENIXGameConstants.currentStarCount = 1;
                     }
-                    // num2 is the best star count stored before this run. It is only read in city
+                    // oldStarCount is the best star count stored before this run. It is only read in city
                     // driving; in challenge mode it stays 0.
-                    int num2 = 0;
+                    int oldStarCount = 0;
                     if (RALVENIXGameConstants.gameModePF == GameModePF.CITYDRIVING)
                     {
-                        num2 = PlayerPrefs.GetInt(RALVENIXGameConstants.KEY_LEVELSTARS + "Level_1_" + gameManager.thisLevelNumber, 0);
+                        oldStarCount = PlayerPrefs.GetInt(RALVENIXGameConstants.KEY_LEVELSTARS + "Level_1_" + gameManager.thisLevelNumber, 0);
                     }
-                    Debug.Log("oldStarCount: " + num2);
+                    Debug.Log("oldStarCount: " + oldStarCount);
                     Debug.Log("currentStarCount " + RALVENIXGameConstants.currentStarCount);
                     if (RALVENIXGameConstants.gameModePF == GameModePF.CITYDRIVING)
                     {
-                        int num3 = 0;
-                        int[] intArray = PlayerPrefsX.GetIntArray("city_driving_star_1");
-                        int[] intArray2 = PlayerPrefsX.GetIntArray("city_driving_star_2");
-                        int[] intArray3 = PlayerPrefsX.GetIntArray("city_driving_star_3");
-                        int[] intArray4 = PlayerPrefsX.GetIntArray("city_driving_bonus");
+                        int coinsEarned = 0;
+                        int[] star1Rewards = PlayerPrefsX.GetIntArray("city_driving_star_1");
+                        int[] star2Rewards = PlayerPrefsX.GetIntArray("city_driving_star_2");
+                        int[] star3Rewards = PlayerPrefsX.GetIntArray("city_driving_star_3");
+                        int[] bonusRewards = PlayerPrefsX.GetIntArray("city_driving_bonus");
                         // Coins are paid only for stars not earned on an earlier win, plus a bonus
                         // on every win scaled by this run's stars. For example, a 3-star run on a
                         // level whose best was 1 star pays the star_2 and star_3 entries plus 3
@@ -876,90 +868,90 @@ public class GameManager : MonoBehaviour
                         // alone.
                         if (currentDamage > 2)
                         {
-                            if (num2 == 3)
+                            if (oldStarCount == 3)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = false;
                                 // The reward arrays are indexed by thisLevelNumber - 1, because
                                 // level numbers start at 1. Level 7 reads index 6, so each array
                                 // needs at least thisLevelNumber entries.
-                                num3 = 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = num3;
+                                coinsEarned = 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = coinsEarned;
                                 RALVENIXGameConstants.rewardedCoinsEarned = 0;
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
-                            else if (num2 == 2)
+                            else if (oldStarCount == 2)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = true;
-                                num3 = intArray3[gameManager.thisLevelNumber - 1] + 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.rewardedCoinsEarned = intArray3[gameManager.thisLevelNumber - 1];
+                                coinsEarned = star3Rewards[gameManager.thisLevelNumber - 1] + 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.rewardedCoinsEarned = star3Rewards[gameManager.thisLevelNumber - 1];
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
-                            else if (num2 == 1)
+                            else if (oldStarCount == 1)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = true;
-                                num3 = intArray2[gameManager.thisLevelNumber - 1] + intArray3[gameManager.thisLevelNumber - 1] + 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.rewardedCoinsEarned = intArray2[gameManager.thisLevelNumber - 1] + intArray3[gameManager.thisLevelNumber - 1];
+                                coinsEarned = star2Rewards[gameManager.thisLevelNumber - 1] + star3Rewards[gameManager.thisLevelNumber - 1] + 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.rewardedCoinsEarned = star2Rewards[gameManager.thisLevelNumber - 1] + star3Rewards[gameManager.thisLevelNumber - 1];
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
-                            else if (num2 == 0)
+                            else if (oldStarCount == 0)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = true;
-                                num3 = intArray[gameManager.thisLevelNumber - 1] + intArray2[gameManager.thisLevelNumber - 1] + intArray3[gameManager.thisLevelNumber - 1] + 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = 3 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.rewardedCoinsEarned = intArray[gameManager.thisLevelNumber - 1] + intArray2[gameManager.thisLevelNumber - 1] + intArray3[gameManager.thisLevelNumber - 1];
+                                coinsEarned = star1Rewards[gameManager.thisLevelNumber - 1] + star2Rewards[gameManager.thisLevelNumber - 1] + star3Rewards[gameManager.thisLevelNumber - 1] + 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = 3 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.rewardedCoinsEarned = star1Rewards[gameManager.thisLevelNumber - 1] + star2Rewards[gameManager.thisLevelNumber - 1] + star3Rewards[gameManager.thisLevelNumber - 1];
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
                         }
                         else if (currentDamage == 2)
                         {
                             // With 2 stars this run, a stored best of 2 or more pays only twice
                             // the bonus entry.
-                            if (num2 >= 2)
+                            if (oldStarCount >= 2)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = false;
-                                num3 = 2 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = num3;
+                                coinsEarned = 2 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = coinsEarned;
                                 RALVENIXGameConstants.rewardedCoinsEarned = 0;
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
-                            else if (num2 == 1)
+                            else if (oldStarCount == 1)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = true;
-                                num3 = intArray2[gameManager.thisLevelNumber - 1] + 2 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = 2 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.rewardedCoinsEarned = intArray2[gameManager.thisLevelNumber - 1];
+                                coinsEarned = star2Rewards[gameManager.thisLevelNumber - 1] + 2 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = 2 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.rewardedCoinsEarned = star2Rewards[gameManager.thisLevelNumber - 1];
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
-                            else if (num2 == 0)
+                            else if (oldStarCount == 0)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = true;
-                                num3 = intArray2[gameManager.thisLevelNumber - 1] + intArray[gameManager.thisLevelNumber - 1] + 2 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = 2 * intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.rewardedCoinsEarned = intArray2[gameManager.thisLevelNumber - 1] + intArray[gameManager.thisLevelNumber - 1];
+                                coinsEarned = star2Rewards[gameManager.thisLevelNumber - 1] + star1Rewards[gameManager.thisLevelNumber - 1] + 2 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = 2 * bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.rewardedCoinsEarned = star2Rewards[gameManager.thisLevelNumber - 1] + star1Rewards[gameManager.thisLevelNumber - 1];
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
                         }
                         else if (currentDamage == 1)
@@ -967,58 +959,58 @@ public class GameManager : MonoBehaviour
                             // With 1 star this run, any earlier win pays only the single bonus
                             // entry. If currentDamage is 0 or below, none of these branches runs
                             // and no coins are added.
-                            if (num2 >= 1)
+                            if (oldStarCount >= 1)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = false;
-                                num3 = intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = num3;
+                                coinsEarned = bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = coinsEarned;
                                 RALVENIXGameConstants.rewardedCoinsEarned = 0;
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
-                            else if (num2 == 0)
+                            else if (oldStarCount == 0)
                             {
                                 RALVENIXGameConstants.isLevelRewarded = true;
-                                num3 = intArray[gameManager.thisLevelNumber - 1] + intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.bonusCoinsEarned = intArray4[gameManager.thisLevelNumber - 1];
-                                RALVENIXGameConstants.rewardedCoinsEarned = intArray[gameManager.thisLevelNumber - 1];
+                                coinsEarned = star1Rewards[gameManager.thisLevelNumber - 1] + bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.bonusCoinsEarned = bonusRewards[gameManager.thisLevelNumber - 1];
+                                RALVENIXGameConstants.rewardedCoinsEarned = star1Rewards[gameManager.thisLevelNumber - 1];
                                 Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                                 Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
-                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num3);
-                                RALVENIXGameConstants.TotalCreditsEarned += num3;
+                                P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                                RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                             }
                         }
                         // The stored best is only written when this run's stars are not lower, so
                         // a worse replay never lowers it.
-                        if (RALVENIXGameConstants.currentStarCount >= num2)
+                        if (RALVENIXGameConstants.currentStarCount >= oldStarCount)
                         {
                             P31Prefs.setInt(RALVENIXGameConstants.KEY_LEVELSTARS + "Level_1_" + gameManager.thisLevelNumber, RALVENIXGameConstants.currentStarCount);
                         }
                     }
                     else if (RALVENIXGameConstants.gameModePF == GameModePF.CHALLENGE)
                     {
-                        int num4 = 0;
-                        int[] intArray5 = PlayerPrefsX.GetIntArray("challenge_level_reward");
-                        int[] intArray6 = PlayerPrefsX.GetIntArray("challenge_bonus_reward");
+                        int coinsEarned = 0;
+                        int[] levelRewards = PlayerPrefsX.GetIntArray("challenge_level_reward");
+                        int[] bonusRewards = PlayerPrefsX.GetIntArray("challenge_bonus_reward");
                         // The first win of a challenge level sets its per-level flag and pays the
                         // level reward plus the bonus. Every later win pays the bonus alone.
                         if (P31Prefs.getInt("ischallengerewardedlevel_" + gameManager.thisLevelNumber) == 0)
                         {
                             P31Prefs.setInt("ischallengerewardedlevel_" + gameManager.thisLevelNumber, 1);
                             RALVENIXGameConstants.isChallengeRewarded = true;
-                            num4 = intArray5[gameManager.thisLevelNumber - 1] + intArray6[gameManager.thisLevelNumber - 1];
-                            RALVENIXGameConstants.bonusCoinsEarned = intArray6[gameManager.thisLevelNumber - 1];
-                            RALVENIXGameConstants.rewardedCoinsEarned = intArray5[gameManager.thisLevelNumber - 1];
+                            coinsEarned = levelRewards[gameManager.thisLevelNumber - 1] + bonusRewards[gameManager.thisLevelNumber - 1];
+                            RALVENIXGameConstants.bonusCoinsEarned = bonusRewards[gameManager.thisLevelNumber - 1];
+                            RALVENIXGameConstants.rewardedCoinsEarned = levelRewards[gameManager.thisLevelNumber - 1];
                             Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                             Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
                         }
                         else
                         {
                             RALVENIXGameConstants.isChallengeRewarded = false;
-                            num4 = intArray6[gameManager.thisLevelNumber - 1];
-                            RALVENIXGameConstants.bonusCoinsEarned = num4;
+                            coinsEarned = bonusRewards[gameManager.thisLevelNumber - 1];
+                            RALVENIXGameConstants.bonusCoinsEarned = coinsEarned;
                             RALVENIXGameConstants.rewardedCoinsEarned = 0;
                             Debug.Log("bonusCoinsEarned " + RALVENIXGameConstants.bonusCoinsEarned);
                             Debug.Log("rewardedCoinsEarned " + RALVENIXGameConstants.rewardedCoinsEarned);
@@ -1027,8 +1019,8 @@ public class GameManager : MonoBehaviour
                         // The coin balance is read and written back here.
                         // ScoreManager.GetCoinBalance calls made before this line return the
                         // balance without this win's coins.
-                        P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + num4);
-                        RALVENIXGameConstants.TotalCreditsEarned += num4;
+                        P31Prefs.setInt(RALVENIXGameConstants.KEY_COINBALANCE, ScoreManager.GetCoinBalance() + coinsEarned);
+                        RALVENIXGameConstants.TotalCreditsEarned += coinsEarned;
                     }
                     UIManager.ui.bGameWon = true;
                     if (RALVENIXGameConstants.gameModePF == GameModePF.CITYDRIVING)
@@ -1062,33 +1054,33 @@ public class GameManager : MonoBehaviour
                     // Flushes PlayerPrefs to disk so the unlock and star keys survive a crash.
                     SaveUnlockedCars();
                     UIManager.ui.HideNotificationPanel();
-                    Dictionary<string, string> dictionary6 = new Dictionary<string, string>();
-                    dictionary6.Add("Vehicle ", FindObjectOfType<Cars>().carName.ToString());
+                    Dictionary<string, string> winProperties = new Dictionary<string, string>();
+                    winProperties.Add("Vehicle ", FindObjectOfType<Cars>().carName.ToString());
                     // On a win, camera views 3, 4 and 0 are only labelled when isBackCam matches.
                     // Any other combination adds no camera entry.
                     if (GameConstants.camCounter == 1)
                     {
-                        dictionary6.Add("Camera view ", "Dash view");
+                        winProperties.Add("Camera view ", "Dash view");
                     }
                     else if (GameConstants.camCounter == 2)
                     {
-                        dictionary6.Add("Camera view ", "Bonnet view");
+                        winProperties.Add("Camera view ", "Bonnet view");
                     }
                     else if (GameConstants.camCounter == 3 && Camera.main.GetComponent<CarCameras>().isBackCam)
                     {
-                        dictionary6.Add("Camera view ", "Third person view");
+                        winProperties.Add("Camera view ", "Third person view");
                     }
                     else if (GameConstants.camCounter == 4 && !Camera.main.GetComponent<CarCameras>().isBackCam)
                     {
-                        dictionary6.Add("Camera view ", "Reverse view");
+                        winProperties.Add("Camera view ", "Reverse view");
                     }
                     else if (GameConstants.camCounter == 0 && Camera.main.GetComponent<CarCameras>().isBackCam)
                     {
-                        dictionary6.Add("Camera view ", "Third person view");
+                        winProperties.Add("Camera view ", "Third person view");
                     }
                     else if (GameConstants.camCounter == 0 && !Camera.main.GetComponent<CarCameras>().isBackCam)
                     {
-                        dictionary6.Add("Camera view ", "Reverse view");
+                        winProperties.Add("Camera view ", "Reverse view");
                     }
 
                     UIManager.ui.HideOnScreenUI();
@@ -1220,11 +1212,11 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public Dictionary<string, string> achievementcount()
     {
-        int @int = PlayerPrefs.GetInt("achievementcount");
-        PlayerPrefs.SetInt("achievementcount", @int + 1);
-        Dictionary<string, string> dictionary = new Dictionary<string, string>();
-        dictionary.Add("Properties:", PlayerPrefs.GetInt("achievementcount").ToString());
-        return dictionary;
+        int count = PlayerPrefs.GetInt("achievementcount");
+        PlayerPrefs.SetInt("achievementcount", count + 1);
+        Dictionary<string, string> properties = new Dictionary<string, string>();
+        properties.Add("Properties:", PlayerPrefs.GetInt("achievementcount").ToString());
+        return properties;
     }
 
     /// <summary>
@@ -1289,8 +1281,7 @@ public class GameManager : MonoBehaviour
 
     private int totalstarsachieved()
     {
-        int num = 0;
-        return num;
+        return 0;
     }
 
     /// <summary>
@@ -1305,7 +1296,7 @@ public class GameManager : MonoBehaviour
         {
             tempCompass = FindObjectOfType<Compass>();
         }
-        bool flag = true;
+        bool allParked = true;
         if (currentGameState == AllGameStates.INGAME)
         {
             // A parking spot only counts once the car has nearly stopped, below 0.2 units per
@@ -1405,15 +1396,15 @@ public class GameManager : MonoBehaviour
                 }
             }
             // The level is won only when every MainParker in allParkings is disabled. One enabled
-            // spot keeps flag false.
+            // spot keeps allParked false.
             for (int i = 0; i < allParkings.Length; i++)
             {
                 if (allParkings[i].enabled)
                 {
-                    flag = false;
+                    allParked = false;
                 }
             }
-            if (flag)
+            if (allParked)
             {
                 // A win reached with no health left is scored as full health, so it earns 3 stars
                 // when maxDamage is above 2.
@@ -1566,17 +1557,17 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The num argument must be a valid index into the TimeTrail cars array. The chosen car is
+    /// The index must be valid in the TimeTrail cars array. The chosen car is
     /// reparented under the car container and reset to unit scale.
     /// </summary>
-    public void SwitchCar(int num)
+    public void SwitchCar(int index)
     {
         carNumber = PlayerPrefs.GetInt("Car", 0);
-        GameObject gameObject = FindObjectOfType<TimeTrail>().cars[num];
-        gameObject.transform.parent = carsContainer.gameObject.transform;
-        gameObject.SetActive(true);
-        gameObject.transform.localScale = Vector3.one;
-        myCar = gameObject.GetComponent<VehicleControl>();
+        GameObject car = FindObjectOfType<TimeTrail>().cars[index];
+        car.transform.parent = carsContainer.gameObject.transform;
+        car.SetActive(true);
+        car.transform.localScale = Vector3.one;
+        myCar = car.GetComponent<VehicleControl>();
         myCarRigidbody = myCar.GetComponent<Rigidbody>();
     }
 }

@@ -184,11 +184,11 @@ public class ModeselectionScript : MonoBehaviour
                 // Eases the panel towards the current page's x offset each frame instead of
                 // snapping; the two offset tables must have at least as many entries as there are
                 // pages.
-                this.levelsPanel.anchoredPosition = Vector2.Lerp(this.levelsPanel.anchoredPosition, new Vector2((float)this.pagePos[this.counter], this.levelsPanel.anchoredPosition.y), 5f * Time.deltaTime);
+                this.levelsPanel.anchoredPosition = Vector2.Lerp(this.levelsPanel.anchoredPosition, new Vector2(this.pagePos[this.counter], this.levelsPanel.anchoredPosition.y), 5f * Time.deltaTime);
             }
             else
             {
-                this.levelsPanel.anchoredPosition = Vector2.Lerp(this.levelsPanel.anchoredPosition, new Vector2((float)this.iphonePagePos[this.counter], this.levelsPanel.anchoredPosition.y), 5f * Time.deltaTime);
+                this.levelsPanel.anchoredPosition = Vector2.Lerp(this.levelsPanel.anchoredPosition, new Vector2(this.iphonePagePos[this.counter], this.levelsPanel.anchoredPosition.y), 5f * Time.deltaTime);
             }
         }
         // Once on page 1 the left button is forced visible every frame.
@@ -205,14 +205,14 @@ public class ModeselectionScript : MonoBehaviour
     /// <summary>
     /// Only 0 and 1 change the title; any other number keeps the current text.
     /// </summary>
-    public void ChangePage(int num)
+    public void ChangePage(int page)
     {
-        this.currentPageNumber = num;
-        if (num == 1)
+        this.currentPageNumber = page;
+        if (page == 1)
         {
             this.modeSelectText.text = "MODE SELECT";
         }
-        else if (num == 0)
+        else if (page == 0)
         {
             this.modeSelectText.text = "ALSO PLAY";
         }
@@ -220,8 +220,8 @@ public class ModeselectionScript : MonoBehaviour
 
     public void OpenSetting()
     {
-        Dictionary<string, string> dict = new Dictionary<string, string>();
-        dict.Add("Property", "Mode Select");
+        Dictionary<string, string> properties = new Dictionary<string, string>();
+        properties.Add("Property", "Mode Select");
         Application.LoadLevelAdditive("Settings");
         GameConstants.fromScreen = "modes";
     }
@@ -322,14 +322,14 @@ public class ModeselectionScript : MonoBehaviour
 
     public void OpenOffers()
     {
-        Dictionary<string, string> dictionary = new Dictionary<string, string>();
+        Dictionary<string, string> properties = new Dictionary<string, string>();
         if (FindObjectOfType<LevelSelect>() == null)
         {
-            dictionary.Add("Source", "Chapter Select");
+            properties.Add("Source", "Chapter Select");
         }
         else
         {
-            dictionary.Add("Source", "Level Select");
+            properties.Add("Source", "Level Select");
         }
         Application.LoadLevelAdditive("Offers");
     }
