@@ -26,9 +26,9 @@ public class LoadingScene : MonoBehaviour {
 
 	public void Destruct(){
 	
-		// Only when gameModePF is 0 are the car cameras started and time resumed before this
-		// object is destroyed.
-		if((int)RALVENIXGameConstants.gameModePF==0){
+		// Only in city driving are the car cameras started and time resumed before this object
+		// is destroyed.
+		if(RALVENIXGameConstants.gameModePF==GameModePF.CITY_DRIVING){
 			if(Camera.main.GetComponent<CarCameras>() != null)
 			Camera.main.GetComponent<CarCameras>().StartCam();
 		
