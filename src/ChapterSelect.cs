@@ -75,10 +75,6 @@ public class ChapterSelect : MonoBehaviour
 			ChallengeRequiredCoins.gameObject.SetActive (false);
 		}
 
-		string temp;
-
-		temp = RALVENIXGameConstants.CurrentlyChosenCharacter;
-
 		if(!PlayerPrefs.HasKey("CurrentCar"))
 		{
 			PlayerPrefs.SetString("CurrentCar",CarProperties._instance.Cars[0]._CarName);
@@ -158,11 +154,9 @@ public class ChapterSelect : MonoBehaviour
 
 	private Sprite GetSpriteFromResources(string name)
 	{
-		Texture2D tmp;
+		Texture2D tex = Resources.Load (name) as Texture2D;
 
-		tmp = Resources.Load (name) as Texture2D;
-
-		Sprite mySprite = Sprite.Create(tmp, new Rect(0f,0f,(float)tmp.width, (float)tmp.height), new Vector2(0.5f, 0.5f), 100);
+		Sprite mySprite = Sprite.Create(tex, new Rect(0f,0f,tex.width, tex.height), new Vector2(0.5f, 0.5f), 100);
 
 		return mySprite;
 

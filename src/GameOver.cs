@@ -335,7 +335,7 @@ public class GameOver : MonoBehaviour
 			var imageData = File.ReadAllBytes (Application.persistentDataPath + "/yoyoImg_" + index + ".yoyo");
 			var imageTexture = new Texture2D (1, 1);
 			imageTexture.LoadImage (imageData);
-			yoyoRawImage.texture = imageTexture as Texture;
+			yoyoRawImage.texture = imageTexture;
 			yoyoClickURL = PlayerPrefs.GetString ("yoyo_click_url" + index);
 			index = index + 1;
 			PlayerPrefs.SetInt ("currentyoyocount", index);

@@ -82,8 +82,7 @@ public class LevelSelect : MonoBehaviour
 	{
 		// A texture with this name must exist in Resources, or reading its width throws.
 		Texture2D tex = Resources.Load (name) as Texture2D;
-		Sprite ss = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f), 100);
-		return ss;
+		return Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f), 100);
 	}
 
 	private void Update ()

@@ -85,10 +85,9 @@ public class MouseOrbitImproved : MonoBehaviour
                     lastPos = Input.mousePosition;
                 }
             }
-            float x = delta.x;
             // Caps horizontal spin at 30 per frame, before scaling.
-            x = Mathf.Clamp(delta.x,-30,30);
-            delta = new Vector3(x, delta.y, delta.z);
+            float spin = Mathf.Clamp(delta.x,-30,30);
+            delta = new Vector3(spin, delta.y, delta.z);
             if (Input.touchCount == 0||Input.GetMouseButtonUp(0))
             {
                 // With factor 0.1 times deltaTime the decay is slow, which lets the spin coast

@@ -42,7 +42,7 @@ public class ProfileUI : MonoBehaviour {
         }
 
         int GameProgressValue = (cityDrivingLevelCount + challengeLevelCount);
-        GameProgress.fillAmount = (float)GameProgressValue / 100.0f;
+        GameProgress.fillAmount = GameProgressValue / 100.0f;
         GameProgressPercentage.text = GameProgressValue.ToString() + "%";
 
 		DistanceDriven.text = Profile.DistanceTravelled.ToString () + "miles";

@@ -20,7 +20,7 @@ public class SelectInstructor : MonoBehaviour
 
 		} else {
 			ContinueCharacterSelection.interactable = false;
-			ContinueBtnText.GetComponent<Text> ().color = new Color (((247f / 255f)), ((217f / 255f)), ((0f / 255f)), 0.25f);
+			ContinueBtnText.GetComponent<Text> ().color = new Color (247f / 255f, 217f / 255f, 0f / 255f, 0.25f);
 		}
 	}
 
@@ -111,6 +111,6 @@ public class SelectInstructor : MonoBehaviour
 
 		ContinueCharacterSelection.interactable = true;
 		// Same yellow as the dimmed state, now fully opaque.
-		ContinueBtnText.GetComponent<Text> ().color = new Color (((247f / 255f)), ((217f / 255f)), ((0f / 255f)), 1);
+		ContinueBtnText.GetComponent<Text> ().color = new Color (247f / 255f, 217f / 255f, 0f / 255f, 1);
 	}
 }

@@ -11,11 +11,9 @@ public class ToggleGates : MonoBehaviour
     {
         if (c.gameObject.tag == "Car")
         {
-            Gateentry[] array = this.gates;
-            for (int i = 0; i < array.Length; i++)
+            foreach (Gateentry gate in this.gates)
             {
-                Gateentry g = array[i];
-                g.toggleGate();
+                gate.toggleGate();
             }
         }
     }

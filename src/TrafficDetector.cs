@@ -46,8 +46,6 @@ public class TrafficDetector : MonoBehaviour
     {
         if (obj.tag == "Car")
         {
-            Vector3 vector = (obj.gameObject.transform.position - base.gameObject.transform.position).normalized;
-
             if (detect)
             {
                 detector.GetComponentInParent<TrafficDetector>().isRed = true;
