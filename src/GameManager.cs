@@ -845,8 +845,8 @@ public class GameManager : MonoBehaviour
                     {
                         RALVENIXGameConstants.currentStarCount = 1;
                     }
-                    // oldStarCount is the best star count stored before this run. It is only read in city
-                    // driving; in challenge mode it stays 0.
+                    // oldStarCount is the best star count stored before this run. It is only read in
+                    // city driving; in challenge mode it stays 0.
                     int oldStarCount = 0;
                     if (RALVENIXGameConstants.gameModePF == GameModePF.CITYDRIVING)
                     {
